@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// Single music player kept across scenes. Plays only in zhujiemian, zhangjie and moregame_heng
+/// while Globel.openMusic is on.
+/// </summary>
+public class BgMusicController : MonoBehaviour {
+    public static BgMusicController instance;
+    AudioSource myAudio;
+
+    void Awake()
+    {
+        if (instance == null)
+        {
+            instance = this;
+
+            DontDestroyOnLoad(transform.gameObject);
+        }
+        else
+        {
+            // Copies from reloaded scenes are removed. Destroy is deferred, so the copy still sets
+            // myAudio below.
+            Destroy(transform.gameObject);
+        }
+
+        myAudio = GetComponent<AudioSource>();
+    }
+
+    void Update()
+    {
+        if (Globel.openMusic)
+        {
+            if (Application.loadedLevelName == "zhujiemian" || Application.loadedLevelName == "zhangjie" || 
+                Application.loadedLevelName == "moregame_heng")
+            {
+                // The isPlaying check keeps the track from restarting every frame.
+                if (!myAudio.isPlaying) {
+                    myAudio.Play();
+                }
+            }
+            else {
+                myAudio.Stop();
+            }
+        }
+        else {
+            myAudio.Stop();
+        }
+    }
+}

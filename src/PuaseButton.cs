@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PuaseButton : MonoBehaviour {
+	
+	
+	
+	private void Pause () { 
+		transform.gameObject.SetActive(false);
+		
+	}
+}
