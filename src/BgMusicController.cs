@@ -2,11 +2,12 @@ using UnityEngine;
 
 /// <summary>
 /// Single music player kept across scenes. Plays only in zhujiemian, zhangjie and moregame_heng
-/// while Globel.openMusic is on.
+/// while Globel.openMusic is on and playMusic allows it. The menus call it as UIMusicLogic.
 /// </summary>
 public class BgMusicController : MonoBehaviour {
     public static BgMusicController instance;
     AudioSource myAudio;
+    bool play = true;
 
     void Awake()
     {
@@ -26,9 +27,18 @@ public class BgMusicController : MonoBehaviour {
         myAudio = GetComponent<AudioSource>();
     }
 
+    /// <summary>
+    /// UIMusicLogic.playMusic: false on leaving the chapter page for a cutscene, about or how to
+    /// play; true on entering the main menu and the chapter page.
+    /// </summary>
+    public void playMusic(bool play)
+    {
+        this.play = play;
+    }
+
     void Update()
     {
-        if (Globel.openMusic)
+        if (Globel.openMusic && play)
         {
             if (Application.loadedLevelName == "zhujiemian" || Application.loadedLevelName == "zhangjie" || 
                 Application.loadedLevelName == "moregame_heng")

@@ -48,7 +48,7 @@ public class GLFreeDown : MonoBehaviour {
             // Taoxin keeps falling onto a Dici below, even though Coin reports that cell as solid.
             if (tmp.targrtType == TargetType.Taoxin)
             {
-                if (GameController.instance.GetTarget(tmp.col, tmp.row - 1) != null)
+                if (GonglveGameController.instance.GetTarget(tmp.col, tmp.row - 1) != null)
                 {
                     if (GonglveGameController.instance.GetTarget(tmp.col, tmp.row - 1).targrtType == TargetType.Dici)
                     {
@@ -66,7 +66,7 @@ public class GLFreeDown : MonoBehaviour {
         {
             TileMapPosition t=GonglveGameController.instance.GetTarget(tmp.col, tmp.row - 1);
 
-            if ( GameController.instance.GetTarget(tmp.col, tmp.row - 1)!=null)
+            if ( GonglveGameController.instance.GetTarget(tmp.col, tmp.row - 1)!=null)
             {
                 if (t != null)
                 {

@@ -31,7 +31,7 @@ public class GLOtherMove : MonoBehaviour {
 			if (GonglveGameController.instance.GetTarget (tmp.col, tmp.row - 1) != null) {
 				if (GonglveGameController.instance.GetTarget (tmp.col, tmp.row - 1).targrtType == TargetType.Dici) {
 					tmp.row--;
-					GetComponent<FreeDown> ().moveType = MoveType.isMove;
+					GetComponent<GLFreeDown> ().moveType = MoveType.isMove;
 				}
 			}
 		}

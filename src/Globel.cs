@@ -279,13 +279,13 @@ public class Globel
         rDel.IV = _key1;
         rDel.Padding = PaddingMode.PKCS7;
         // Removing PKCS7 padding makes the plaintext shorter than the ciphertext, so a buffer of
-        // cipherText.Length bytes is always big enough to hold it.
+        // cipherText.Length bytes is always big enough to hold it; nLen counts the framed bytes read.
         byte[] bytes1 = new byte[cipherText.Length];
         MemoryStream ms = new MemoryStream(cipherText);
         CryptoStream encStream = new CryptoStream(ms, rDel.CreateDecryptor(), CryptoStreamMode.Read);
-        encStream.Read(bytes1, 0, bytes1.Length);
-        int nFillLen = Convert.ToInt32(bytes1.Length - 1);
-        byte[] bytes2 = new byte[bytes1.Length - 1 - nFillLen];
+        int nLen = encStream.ReadAtLeast(bytes1, bytes1.Length, false);
+        int nFillLen = Convert.ToInt32(bytes1[nLen - 1]);
+        byte[] bytes2 = new byte[nLen - 1 - nFillLen];
         Buffer.BlockCopy(bytes1, 0, bytes2, 0, bytes2.Length);
         encStream.Close();
         ms.Close();

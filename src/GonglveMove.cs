@@ -360,8 +360,8 @@ public class GonglveMove : MonoBehaviour
             {
                 // Only Down has this case. A Qipao below plus any non-Dici target two rows down
                 // blocks the move entirely, because this branch is empty. Presence is checked
-                // through GonglveGameController, while the type is read through GameController.
-                if (targetDown.GetComponent<TileMapPosition>().targrtType == TargetType.Qipao && GonglveGameController.instance.GetTarget(tmp.col, tmp.row - 2) != null && GameController.instance.GetTarget(tmp.col, tmp.row - 2).targrtType != TargetType.Dici)
+                // through GonglveGameController, and so is the type.
+                if (targetDown.GetComponent<TileMapPosition>().targrtType == TargetType.Qipao && GonglveGameController.instance.GetTarget(tmp.col, tmp.row - 2) != null && GonglveGameController.instance.GetTarget(tmp.col, tmp.row - 2).targrtType != TargetType.Dici)
                 {
                 }
                 else if (targetDown.GetComponent<TileMapPosition>().targrtType == TargetType.Dici)

@@ -390,6 +390,7 @@ public class MainMenu : MonoBehaviour {
 		ButtonSoundController.instane.PlaySound ();
 		soundoff.SetActive (Globel.openMusic);
 		soundon.SetActive (!Globel.openMusic);
+		Globel.openMusic = !Globel.openMusic;
 	}
 	
 	void PlayMore () {

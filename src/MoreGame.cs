@@ -312,9 +312,9 @@ data.Itunes_id=(json["data"]["recommand"][i]["itunes_id"].ToString());
 		}
 	}
 	/// <summary>
-	/// Unity calls OnDestroy, not this spelling, so the engine never invokes this method.
+	/// Ends the session count when the object is destroyed.
 	/// </summary>
-	void OnDestory()
+	void OnDestroy()
 	{
 	RXAccount.EndCount();
 	}

@@ -455,13 +455,13 @@ public class RXMoreJson
     }
 
     /// <summary>
-    /// Opens the finished level and the next one. Level 4 writes keys ending in RX_game_guanka4 and
-    /// RX_game_guanka5, both prefixed with the user id. Save writes them to disk at once.
+    /// Opens the finished level and the next one. Level 4 writes the keys RX_game_guanka4 and
+    /// RX_game_guanka5 that IsLock and OnClickLevel read. Save writes them to disk at once.
     /// </summary>
     public static void FinishLevel(int levelCount)
     {
-        PlayerPrefs.SetInt(Globel.getUserId()+"RX_game_guanka" + levelCount, levelCount);
-        PlayerPrefs.SetInt(Globel.getUserId() + "RX_game_guanka" + (levelCount + 1), levelCount + 1);
+        PlayerPrefs.SetInt("RX_game_guanka" + levelCount, levelCount);
+        PlayerPrefs.SetInt("RX_game_guanka" + (levelCount + 1), levelCount + 1);
         PlayerPrefs.Save();
     }
 

@@ -8,7 +8,7 @@ public class SceneManager : MonoBehaviour
 	public GameObject homeButton;
 	public GameObject musicButton;
 	public GameObject helpButton;
-	private Vector3[] chapterspos = new Vector3[5];
+	private Vector3[] chapterspos = new Vector3[6];
 	private tk2dSprite[] chaptersprites = new tk2dSprite[6];
 	private bool start = true;
 	private float color = 1f;

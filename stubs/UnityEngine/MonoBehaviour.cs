@@ -1,0 +1,53 @@
+// Stand-in for the Unity engine's MonoBehaviour: the base of every game script. The engine calls its
+// messages (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnMouse*, OnDestroy) by name.
+using System.Collections;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool started;
+
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			return Coroutines.Start(this, routine, null);
+		}
+
+		/// <summary>Starts the method of that name (private too) that returns IEnumerator.</summary>
+		public Coroutine StartCoroutine(string methodName)
+		{
+			IEnumerator routine = Messages.Call(this, methodName, null, false, false) as IEnumerator;
+			if (routine == null)
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			return Coroutines.Start(this, routine, methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Coroutines.Stop(this, c => c.methodName == methodName);
+		}
+
+		public void StopCoroutine(IEnumerator routine)
+		{
+			Coroutines.Stop(this, c => c.root == routine);
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			Coroutines.Stop(this, c => c == routine);
+		}
+
+		public void StopAllCoroutines()
+		{
+			Coroutines.StopAll(this);
+		}
+	}
+}
