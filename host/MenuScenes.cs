@@ -32,6 +32,7 @@ public static class MenuScenes
 	{
 		GameObject go = Obj("PayScripts");
 		PayScripts pay = go.AddComponent<PayScripts>();
+		pay.language = "";
 		pay.buyUI = BuyUI();
 		pay.freeUI = FreeUI();
 		pay.guoguantishi = Prefab("guoguantishi");
@@ -170,6 +171,7 @@ public static class MenuScenes
 		m.musicbtn = Button("musicbtn", go, "gotoMusic", null, -0.65f, -2.32f);
 		m.musicJiesuo = Sprite("musicJiesuo", "blank", m.musicbtn);
 		m.loginOutBtn = Button("loginOutBtn", go, "PlayMore", null, 0.65f, -2.32f);
+		// Chinese shows weixin and weibo, other languages facebook (its sub-menu) and twitter, on the same two messages.
 		m.weixin = Button("weixin", go, "shareToWeixin", null, 1.94f, -2.32f);
 		m.weibo = Button("weibo", go, "shareToWeibo", null, 3.23f, -2.32f);
 		m.facebook = Button("facebook", go, "shareToWeixin", null, 1.94f, -2.32f);

@@ -55,6 +55,7 @@ public static class Program
 			try { Command(w, line.Trim()); }
 			catch (Exception e) { Engine.Log("[host] " + line.Trim() + ": " + e.GetType().Name + " " + e.Message); }
 		}
+		Engine.Quit();
 		if (own) StandInServers.Stop();
 		return 0;
 	}

@@ -1,4 +1,4 @@
-// Jobs 6-10, 12: levels, walkthrough, tutorials, cutscenes and the ending, played through the host with
+// Jobs 6-10, 12, 17 (level music): levels, walkthrough, tutorials, cutscenes and the ending, played through the host with
 // typed taps. The host's made-up layout: left pad at screen (320,250), right pad at (960,250); a tap
 // 100 px off a pad moves that hand one tile that way.
 using static HostRun;
@@ -13,7 +13,10 @@ public class LevelTests
 	public void LevelWonByTapsSavesProgressAndNextLevelFollows()
 	{
 		string data = NewData();
-		string o = Run("cp03_012", Start + Win + "wait 2;prefs", data);
+		string o = Run("cp03_012", "wait 4;show;wait 2;" + Win + "wait 2;prefs", data);
+		Assert.True(o.IndexOf("[audio] play level_music") > o.IndexOf("Main Camera"));
+		Assert.True(o.IndexOf("[audio] stop level_music") > o.IndexOf("[audio] play level_music"));
+		Assert.True(o.IndexOf("[audio] stop level_music") < o.IndexOf("[scene] load cp03_022"));
 		Assert.Contains("behavior_FirstFinishLevel_cp03_012", o);
 		Assert.Contains("PayScript.StartFinishLevel.{\"code\":1", o);
 		Assert.Contains("[scene] load cp03_022", o);

@@ -1,4 +1,4 @@
-// Jobs 1-5, 11 (scenes), 15-17: the boot and the menus, played through the host with typed input.
+// Jobs 1-5, 11 (scenes), 14 (session end), 15-17: the boot and the menus, played through the host with typed input.
 using System;
 using System.IO;
 using static HostRun;
@@ -19,6 +19,7 @@ public class MenuTests
 		Assert.Contains("[scene] load begin", o);
 		Assert.Contains("[scene] load kaichangdonghua_01", o);
 		Assert.True(File.Exists(Path.Combine(data, "data.txt")) && File.Exists(Path.Combine(data, "301.png")));
+		Assert.Contains("[TalkingData] OnEnd", o);
 		Assert.Contains(User(data) + "uselevelchangekey = 13477", Run("anull", "prefs", data));
 	}
 

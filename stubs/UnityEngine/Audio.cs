@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's AudioClip and AudioSource: no sound, plain state; each Play and
-// PlayOneShot logs "[audio] play NAME".
+// PlayOneShot logs "[audio] play NAME", a Stop of a playing source "[audio] stop NAME".
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -29,6 +29,7 @@ namespace UnityEngine
 
 		public void Stop()
 		{
+			if (isPlaying) Engine.Log("[audio] stop " + (clip != null ? clip.name : "nothing"));
 			isPlaying = false;
 		}
 	}

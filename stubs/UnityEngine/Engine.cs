@@ -1,5 +1,5 @@
-// Stand-in for the Unity player loop: the scene list, scene loading and the frame on a virtual clock
-// (60 frames a second). The host and the tests drive the game through this class.
+// Stand-in for the Unity player loop: the scene list, scene loading, the frame on a virtual clock
+// (60 frames a second) and the quit. The host and the tests drive the game through this class.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -79,6 +79,13 @@ namespace UnityEngine
 			go.transform.SetParent(null, false);
 			go.asset = true;
 			return go;
+		}
+
+		/// <summary>The application quits: every live object, kept ones too, is destroyed (OnDestroy runs).</summary>
+		public static void Quit()
+		{
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent == null && !go.asset) DestroyNow(go);
 		}
 
 		internal static void RequestLoad(string name) { pendingScene = name; }
