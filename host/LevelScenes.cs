@@ -10,14 +10,17 @@ using static SceneKit;
 
 public static class LevelScenes
 {
-	// The layout in tiles (col, row): a floor on row 2 with a spike in its gap at col 14, the hearts on the
-	// floor at (10,3) and (13,3), the left hand at (8,3), the right hand above the middle at (12,4).
+	// The layout in tiles (col, row): a floor on row 2 with a spike in its gap at col 14, the left heart on
+	// the floor at (10,3), the right heart on a ledge tile (13,3) at (13,4), the left hand at (8,3), the
+	// right hand above the middle at (12,5), a screw resting on the floor at (18,3).
 	// Winning: left hand right twice (left heart to 11), right hand right, right, down, left (right heart
-	// to 12). Losing: right hand down, then right pushes the right heart over the spike. Aside: a bubble
-	// at (7,4) bursts when the left hand (up first) pushes it left onto the spike at (6,4).
-	static readonly int[] HandTiles = { 8, 3, 12, 4 };
-	static readonly int[] HeartTiles = { 10, 3, 13, 3 };
+	// off the ledge to 12,4; it falls to (12,3) and wins as it lands). Losing: right hand down, then right
+	// pushes the right heart off the ledge; it falls onto the spike. Aside: a bubble at (7,4) bursts when
+	// the left hand (up first) pushes it left onto the spike at (6,4).
+	static readonly int[] HandTiles = { 8, 3, 12, 5 };
+	static readonly int[] HeartTiles = { 10, 3, 13, 4 };
 	static readonly int[] SpikeTile = { 14, 2 };
+	static readonly int[] ScrewTile = { 18, 3 };
 	// The same solution for the walkthrough: "hand-direction" steps, 1 up, 2 right, 3 down, 4 left.
 	const string Solution = "0-2;0-2;1-2;1-2;1-3;1-4;";
 	const string Walkthrough = "gonglve_layout";
@@ -51,6 +54,7 @@ public static class LevelScenes
 		Board b = new Board();
 		b.Floor(2, 6, 13);
 		b.Floor(2, 15, 20);
+		b.Floor(3, 13, 13);
 		b.Hand("hand_dingwei_left", HandTiles[0], HandTiles[1]);
 		b.Hand("hand_dingwei_right", HandTiles[2], HandTiles[3]);
 		b.Heart("taoxin_left", HeartTiles[0], HeartTiles[1]);
@@ -60,6 +64,7 @@ public static class LevelScenes
 		bubble.AddComponent<OtherMove>();
 		bubble.AddComponent<tk2dSpriteAnimator>().enabled = false;
 		b.Piece("dici_left", 6, 4, TargetType.Dici);
+		b.Piece("luosi", ScrewTile[0], ScrewTile[1], TargetType.Luosi).gameObject.AddComponent<FreeDown>();
 		b.Done();
 		// Decorations: a bird that flies up where a hand passes, a tree that grows where a hand passes, the timer.
 		BirdAnimation bird = Obj("bird", b.all).AddComponent<BirdAnimation>();
@@ -68,10 +73,10 @@ public static class LevelScenes
 		bird.transform.position = At(9, 3);
 		Off(Sprite("bird_fly", "blank", bird.gameObject));
 		GameObject tree = Sprite("tree", "blank", b.all);
-		tree.transform.position = At(13, 4);
+		tree.transform.position = At(13, 5);
 		tree.AddComponent<tk2dSpriteAnimator>();
 		TreeAnimation t = tree.AddComponent<TreeAnimation>();
-		t.col = 13; t.row = 4;
+		t.col = 13; t.row = 5;
 		tree.AddComponent<TreeSound>().treesound = Audio(tree, "tree_sound");
 		GameObject timer = Obj("TimeBar", null, 0, 3.2f);
 		timer.AddComponent<tk2dUIProgressBar>();
@@ -204,6 +209,7 @@ public static class LevelScenes
 			heart.AddComponent<GLFreeDown>();
 		}
 		Tile(Sprite("dici", "blank", pieces), SpikeTile[0], SpikeTile[1], TargetType.Dici);
+		Tile(Sprite("luosi", "blank", pieces), ScrewTile[0], ScrewTile[1], TargetType.Luosi).gameObject.AddComponent<GLFreeDown>();
 		gl.AddComponent<GonglveGameController>().levelnumber = 1;
 	}
 

@@ -14,6 +14,9 @@ public class LevelTests
 	{
 		string data = NewData();
 		string o = Run("cp03_012", "wait 4;show;wait 2;" + Win + "wait 2;prefs", data);
+		// The last push moves the right heart off its ledge (13,4) to (12,4), where nothing is beside the
+		// left heart (11,3); only FreeDown's landing on (12,3) wins the round.
+		Assert.Contains("allobject/taoxin_right pos=(-0.4, -1.4) sprite=blank alpha=1 tile=13,4", o);
 		Assert.True(o.IndexOf("[audio] play level_music") > o.IndexOf("Main Camera"));
 		Assert.True(o.IndexOf("[audio] stop level_music") > o.IndexOf("[audio] play level_music"));
 		Assert.True(o.IndexOf("[audio] stop level_music") < o.IndexOf("[scene] load cp03_022"));
@@ -36,7 +39,7 @@ public class LevelTests
 	[Fact]
 	public void HandsBurstABubbleOntoASpikeAndBounceOffASpike()
 	{
-		string o = Run("cp01_012", Start + "tap 320 350;tap 220 250;tap 1060 250;tap 1060 250;tap 960 150;tap 960 150;wait 1;show");
+		string o = Run("cp01_012", Start + "tap 320 350;tap 220 250;tap 1060 250;tap 1060 250;tap 960 150;tap 960 150;tap 960 150;wait 1;show");
 		Assert.Contains("[audio] play qipao_pop", o);
 		Assert.DoesNotContain("allobject/qipao", o);
 		Assert.Contains("allobject/hand_dingwei_left pos=(-2.8, -1.4) sprite=blank alpha=1 tile=7,4", o);
@@ -78,14 +81,14 @@ public class LevelTests
 	{
 		string data = NewData();
 		StandInServers.Credit(User(data), 1);
-		string o = Run("cp03_022", Start + "show;press UIbutton_usegonglvebutton;wait 3.8;show;wait 2;show", data);
+		string o = Run("cp03_022", Start + "show;press UIbutton_usegonglvebutton;wait 3.9;show;wait 2;show", data);
 		string[] shows = o.Split("Main Camera");
 		Assert.Contains("gonglve_count/digit pos=(5.8, 3.5) sprite=1", shows[1]);
 		Assert.Matches("getData.text = .*\"total_count\":0", o);
 		Assert.Contains("gonglve_layout(Clone)/zhujue/taoxin_left pos=(-1.2, -1.8) sprite=blank alpha=1 tile=11,3", shows[2]);
 		Assert.Contains("gonglve_layout(Clone)/zhujue/taoxin_right pos=(-0.8, -1.8) sprite=blank alpha=1 tile=12,3", shows[2]);
 		Assert.DoesNotContain("gonglve_layout", shows[3]);
-		Assert.Contains("allobject/taoxin_right pos=(-0.4, -1.8) sprite=blank alpha=1 tile=13,3", shows[3]);
+		Assert.Contains("allobject/taoxin_right pos=(-0.4, -1.4) sprite=blank alpha=1 tile=13,4", shows[3]);
 		Assert.Contains("gonglve_count/digit pos=(5.8, 3.5) sprite=0", shows[3]);
 	}
 
