@@ -10,10 +10,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		internal readonly Type[] types;
+		internal readonly Type type;
 
-		public RequireComponent(Type requiredComponent) { types = new[] { requiredComponent }; }
-
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { types = new[] { requiredComponent, requiredComponent2 }; }
+		public RequireComponent(Type requiredComponent) { type = requiredComponent; }
 	}
 }

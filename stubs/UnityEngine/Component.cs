@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine's Component: something attached to a GameObject, reaching its object,
 // transform and sibling components.
-using System;
-
 namespace UnityEngine
 {
 	public class Component : Object
@@ -25,8 +23,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 

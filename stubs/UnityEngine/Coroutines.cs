@@ -13,7 +13,7 @@ namespace UnityEngine
 
 		static readonly List<Coroutine> running = new List<Coroutine>();
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy || owner.destroyed)
@@ -21,7 +21,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = owner, root = routine, methodName = methodName };
+			Coroutine co = new Coroutine { owner = owner };
 			co.stack.Push(routine);
 			running.Add(co);
 			Step(co);
@@ -87,15 +87,10 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Stop(MonoBehaviour owner, Predicate<Coroutine> which)
-		{
-			foreach (Coroutine co in running.ToArray())
-				if (ReferenceEquals(co.owner, owner) && which(co)) Finish(co);
-		}
-
 		internal static void StopAll(MonoBehaviour owner)
 		{
-			Stop(owner, c => true);
+			foreach (Coroutine co in running.ToArray())
+				if (ReferenceEquals(co.owner, owner)) Finish(co);
 		}
 	}
 }

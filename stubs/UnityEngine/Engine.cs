@@ -11,9 +11,6 @@ namespace UnityEngine
 		/// <summary>Set by the host: builds the named scene's objects; false when it knows no such scene.</summary>
 		public static Func<string, bool> SceneBuilder;
 
-		/// <summary>Every line printed by Debug.Log and the stand-ins, in order.</summary>
-		public static readonly List<string> Lines = new List<string>();
-
 		static string dataPath;
 		/// <summary>Application.persistentDataPath; PlayerPrefs live in DataPath/PlayerPrefs.json.</summary>
 		public static string DataPath
@@ -31,14 +28,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Prints a line and keeps it in Lines (the stand-in servers log from their own thread).</summary>
+		/// <summary>Prints a line (Console.WriteLine is thread-safe; the stand-in servers log from their own thread).</summary>
 		public static void Log(string line)
 		{
-			lock (Lines)
-			{
-				Lines.Add(line);
-				Console.WriteLine(line);
-			}
+			Console.WriteLine(line);
 		}
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();

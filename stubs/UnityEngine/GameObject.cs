@@ -70,9 +70,8 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
-			foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in ((RequireComponent)a).types)
-					if (need != null && GetComponent(need) == null) AddComponent(need);
+			foreach (RequireComponent a in type.GetCustomAttributes(typeof(RequireComponent), true))
+				if (GetComponent(a.type) == null) AddComponent(a.type);
 			Component c = Create(type);
 			Engine.Added(c);
 			return c;

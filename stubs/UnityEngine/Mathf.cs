@@ -9,7 +9,5 @@ namespace UnityEngine
 		public static int Abs(int value) => Math.Abs(value);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
-		public static int FloorToInt(float f) => (int)Math.Floor(f);
-		public static float Clamp01(float value) => value < 0 ? 0 : value > 1 ? 1 : value;
 	}
 }

@@ -49,7 +49,7 @@ namespace UnityEngine
 			}
 			try { result = m.Invoke(mb, args); }
 			catch (Exception e) { Report(e); }
-			if (runCoroutine && result is IEnumerator routine) Coroutines.Start(mb, routine, name);
+			if (runCoroutine && result is IEnumerator routine) Coroutines.Start(mb, routine);
 			return true;
 		}
 

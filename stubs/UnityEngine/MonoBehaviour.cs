@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			return Coroutines.Start(this, routine, null);
+			return Coroutines.Start(this, routine);
 		}
 
 		/// <summary>Starts the method of that name (private too) that returns IEnumerator.</summary>
@@ -27,27 +27,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			return Coroutines.Start(this, routine, methodName);
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			Coroutines.Stop(this, c => c.methodName == methodName);
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			Coroutines.Stop(this, c => c.root == routine);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			Coroutines.Stop(this, c => c == routine);
-		}
-
-		public void StopAllCoroutines()
-		{
-			Coroutines.StopAll(this);
+			return Coroutines.Start(this, routine);
 		}
 	}
 }

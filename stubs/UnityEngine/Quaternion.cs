@@ -12,11 +12,6 @@ namespace UnityEngine
 			return new Quaternion { euler = new Vector3(Wrap(euler.x), Wrap(euler.y), Wrap(euler.z)) };
 		}
 
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			return Euler(new Vector3(x, y, z));
-		}
-
 		public Vector3 eulerAngles => euler;
 
 		static float Wrap(float a)
