@@ -165,9 +165,7 @@ public static class MenuScenes
 		m.playbtn = Button("playbtn", go, "StartGame", null, 0, -0.5f);
 		m.setbtn = Button("setbtn", go, "PlaySound", null, -1.94f, -2.32f);
 		m.soundon = Sprite("soundon", "blank", m.setbtn);
-		m.soundoff = Sprite("soundoff", "blank", m.setbtn);
-		m.soundon.SetActive(Globel.openMusic);
-		m.soundoff.SetActive(!Globel.openMusic);
+		m.soundoff = Off(Sprite("soundoff", "blank", m.setbtn));
 		m.musicbtn = Button("musicbtn", go, "gotoMusic", null, -0.65f, -2.32f);
 		m.musicJiesuo = Sprite("musicJiesuo", "blank", m.musicbtn);
 		m.loginOutBtn = Button("loginOutBtn", go, "PlayMore", null, 0.65f, -2.32f);
@@ -214,6 +212,7 @@ public static class MenuScenes
 		m.helpButton = Button("helpButton", go, "Howtoplay", null, 5.5f, 3f);
 		m.musicButton = Button("musicButton", go, "gotoMusic", null, 4.3f, 3f);
 		m.black = Black();
+		m.black.color = new Color(0f, 0f, 0f, 0f);
 		m.black.gameObject.AddComponent<BoxCollider>();
 		m.mask = Off(Sprite("mask"));
 		m.jiesuoPathPrefabs = Off(Sprite("jiesuoPathPrefabs"));

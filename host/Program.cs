@@ -73,11 +73,31 @@ public static class Program
 			case "tap": Engine.Tap(F(w[1]), F(w[2])); break;
 			case "swipe": Engine.Swipe(F(w[1]), F(w[2]), F(w[3]), F(w[4])); break;
 			case "key": Engine.Key(w[1]); break;
-			case "send": Engine.Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null); Engine.Frame(); break;
+			case "send":
+				if (!Native(w[1], w[2])) Engine.Log("[send] refused: " + w[2] + " is no native callback of " + w[1]);
+				else { Engine.Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null); Engine.Frame(); }
+				break;
 			case "show": Engine.Log(Engine.Show()); break;
 			case "prefs": Engine.Log(Engine.Prefs()); break;
 			default: Engine.Log("[host] unknown command: " + line); break;
 		}
+	}
+
+	// What the native side delivers: each script's callbacks (the script first). send refuses any other method.
+	static readonly string[][] NativeCallbacks = {
+		new[] { "PayScripts", "PurchaseSuccess", "PurchaseFail", "loginSuc", "switchToLogin", "getAppUrl", "GetID", "enterBackground",
+			"didBecomeActive", "enterLoveGame", "exitLoveGame", "notiCurrentLang", "ShowProductList", "ProvideContent", "CallBack" },
+		new[] { "LoginLogic", "loginSuc" },
+		new[] { "ExitUIControl", "ShowExitUI" } };
+
+	static bool Native(string objectName, string method)
+	{
+		GameObject go = GameObject.Find(objectName);
+		if (go == null) return true; // Engine.Send says there is no such object
+		foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
+			foreach (string[] callbacks in NativeCallbacks)
+				if (script.GetType().Name == callbacks[0] && Array.IndexOf(callbacks, method, 1) > 0) return true;
+		return false;
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

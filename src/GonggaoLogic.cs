@@ -94,6 +94,7 @@ public class GonggaoLogic : MonoBehaviour {
 
 	private IEnumerator gotoWriteview(){
 		yield return new WaitForSeconds (0.1f);
+		Application.OpenURL ("https://itunes.apple.com/app/idYOUR_APP_ID");
 	}
 
 	private void clickAboutMe(){

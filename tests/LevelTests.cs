@@ -65,7 +65,7 @@ public class LevelTests
 	public void WalkthroughWithoutCreditShowsBuyAndFreeAndRefuses()
 	{
 		string o = Run("cp03_022", Start + "press UIbutton_usegonglvebutton;show;press Buy;wait 3;"
-			+ "press UIbutton_usegonglvebutton;press FreeBtn;wait 2;show");
+			+ "press UIbutton_usegonglvebutton;press FreeBtn;wait 2;show;send gonglve Show;wait 4");
 		Assert.Contains("BuyUI(Clone)/Buy", o);
 		Assert.Contains("FreeUI(Clone)/FreeBtn", o);
 		Assert.Contains("[Android] call pay", o);
@@ -73,6 +73,7 @@ public class LevelTests
 		Assert.Contains("GonglveScript.ShowAd..not ready", o);
 		Assert.DoesNotContain("gonglve_layout(Clone)", o);
 		Assert.DoesNotContain("getData.text", o);
+		Assert.Contains("[send] refused: Show", o);
 		Assert.DoesNotContain("FreeUI(Clone)", o.Substring(o.LastIndexOf("Main Camera")));
 	}
 
@@ -138,11 +139,12 @@ public class LevelTests
 	public void ShareAtTheEndOfAChapterSharesTheScreenshotThenTheChapterPageOpens()
 	{
 		string data = NewData();
-		string o = Run("cp03_062", Start + Win + "wait 3;show;press share_weixin;wait 3", data);
+		string o = Run("cp03_062", Start + Win + "wait 3;show;press share_weixin;wait 3;show", data);
 		Assert.Contains("ShareUI/share_weixin pos=(-1, -1.5) sprite=mm_but_f", o);
 		Assert.Contains("[ShareSDK] share Facebook", o);
 		Assert.Contains("image=" + data + "/screen.png", o);
 		Assert.Contains("behavior_FirstShareFacebookKey_cp03_062", o);
 		Assert.Contains("[scene] load zhangjie", o);
+		Assert.Contains("\nblack pos=(0, 0) sprite=none alpha=0", o.Substring(o.LastIndexOf("[scene] load zhangjie")));
 	}
 }

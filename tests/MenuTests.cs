@@ -44,9 +44,10 @@ public class MenuTests
 	[Fact]
 	public void NoticeShowsTheDaysStoryAboutAndBack()
 	{
-		string o = Run("gonggao", "wait 1;show;press AboutButton;key Escape;wait 1");
+		string o = Run("gonggao", "wait 1;show;press CommentButton;wait 1;press AboutButton;key Escape;wait 1");
 		Assert.Contains("pinglun_miaoshu pos=(0, 0.5) sprite=gonggao_story_001_english", o);
 		Assert.Contains("sprite=gonggao_daixu_english", o);
+		Assert.Contains("[OpenURL] https://itunes.apple.com/app/idYOUR_APP_ID", o);
 		Assert.Contains("[OpenURL] http://studio.example", o);
 		Assert.Contains("[scene] load zhujiemian", o);
 		o = Run("gonggao", "wait 1;show", Saved(3, ("GOngGaoDayKey", 14)));
