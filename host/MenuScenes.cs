@@ -116,13 +116,8 @@ public static class MenuScenes
 		}
 		GameObject share = Resource("MoreGame/ShareController");
 		share.AddComponent<cn.sharesdk.unity3d.ShareSDK>();
-		share.AddComponent<KeepAlive>();
-	}
-
-	/// <summary>Keeps its object across scenes (the share controller stays for the whole run).</summary>
-	class KeepAlive : MonoBehaviour
-	{
-		void Awake() { DontDestroyOnLoad(gameObject); }
+		// Kept across scenes, as RXMoreJson keeps its MoreGame object: the share controller stays for the whole run.
+		share.AddComponent<TimeGameObject>();
 	}
 
 	static void Login()

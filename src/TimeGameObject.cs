@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Added to the "MoreGame" object that RXMoreJson.LoadJson makes in begin: keeps that object, and
-/// the downloads MoreGame runs on it, alive after begin unloads.
+/// Keeps its object across scene loads. RXMoreJson.LoadJson adds it to the "MoreGame" object it makes
+/// in begin, so that object, and the downloads MoreGame runs on it, live on after begin unloads.
 /// </summary>
 public class TimeGameObject : MonoBehaviour {
 

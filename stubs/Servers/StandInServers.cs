@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -16,7 +15,7 @@ using System.Web;
 public static class StandInServers
 {
 	static HttpListener listener;
-	static readonly byte[] blankPng = MakeBlankPng();
+	static readonly byte[] blankPng = UnityEngine.Png.Blank(1, 1);
 
 	/// <summary>Starts listening on baseUrl (http://127.0.0.1:PORT or http://localhost:PORT). False, with nothing started, if the port is in use.</summary>
 	public static bool Start(string baseUrl)
@@ -120,39 +119,5 @@ public static class StandInServers
 		}
 		else f.Add(HttpUtility.ParseQueryString(text));
 		return f;
-	}
-
-	/// <summary>A valid 1x1 white RGBA PNG, built here: signature, IHDR, zlib IDAT, IEND, each chunk with its CRC.</summary>
-	static byte[] MakeBlankPng()
-	{
-		MemoryStream png = new MemoryStream();
-		png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-		Chunk(png, "IHDR", new byte[] { 0, 0, 0, 1, 0, 0, 0, 1, 8, 6, 0, 0, 0 });
-		MemoryStream z = new MemoryStream();
-		using (ZLibStream zs = new ZLibStream(z, CompressionLevel.Optimal, true)) zs.Write(new byte[] { 0, 255, 255, 255, 255 });
-		Chunk(png, "IDAT", z.ToArray());
-		Chunk(png, "IEND", new byte[0]);
-		return png.ToArray();
-	}
-
-	static void Chunk(Stream s, string type, byte[] data)
-	{
-		byte[] td = new byte[4 + data.Length];
-		Encoding.ASCII.GetBytes(type).CopyTo(td, 0);
-		data.CopyTo(td, 4);
-		uint crc = 0xFFFFFFFF;
-		foreach (byte b in td)
-		{
-			crc ^= b;
-			for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-		}
-		BigEndian(s, (uint)data.Length);
-		s.Write(td);
-		BigEndian(s, ~crc);
-	}
-
-	static void BigEndian(Stream s, uint v)
-	{
-		s.Write(new byte[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v });
 	}
 }
