@@ -81,6 +81,7 @@ public class AppComment : MonoBehaviour {
     void closeScene()
     {
         black.gameObject.SetActive(true);
+        isStart = false;
         isEnd = true;
         ButtonSoundController.instane.PlaySound();
     }

@@ -738,6 +738,7 @@ public class Globel
     /// Maps the device language to a table index. The mapping is English 0, French 1, German 2,
     /// Spanish 4, Russian 5, Simplified Chinese 6, Traditional Chinese 7, Japanese 8, Korean 9,
     /// Portuguese 10, a "pt-BR" locale 11, Arabic 12 and Italian 13. Any other language returns 0.
+    /// The Chinese scripts come from GetSystemLanguage, so an iPhone's generic Chinese counts too.
     /// </summary>
     public static int getLanguageIndex()
     {
@@ -760,11 +761,11 @@ public class Globel
         {
             return 5;
         }
-        else if (Application.systemLanguage == SystemLanguage.ChineseSimplified)
+        else if (GetSystemLanguage() == SystemLanguage.ChineseSimplified)
         {
             return 6;
         }
-        else if (Application.systemLanguage == SystemLanguage.ChineseTraditional)
+        else if (GetSystemLanguage() == SystemLanguage.ChineseTraditional)
         {
             return 7;
         }

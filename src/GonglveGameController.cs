@@ -133,7 +133,7 @@ public class GonglveGameController : MonoBehaviour {
     void Move()
     {
         // A trailing ';' leaves an empty last entry, hence Length-1: "0-1;1-3;" splits into three
-        // and plays two. Afterwards the hint screen is closed on every tick.
+        // and plays two. Afterwards the hint screen is closed, and CloseGL's isCloseGL ends the ticks.
         if (nowstep >= step.Length-1)
         {
             if(GameObject.Find("gonglve") != null)

@@ -253,8 +253,8 @@ public class GonglveScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// lockgl is set before the switch, so the fade and Show follow every result. Only Finished
-	/// stores the per-level key, and that key is what makes Show skip the credit deduction.
+	/// Only Finished starts the fade and Show. It stores the per-level key first, and that key is
+	/// what makes Show skip the credit deduction.
 	/// </summary>
 	private void HandleShowResult (ShowResult result) {
 		Debug.Log ("GonglvScript.HandleShowResult...");
@@ -262,8 +262,6 @@ public class GonglveScript : MonoBehaviour
 			GameObject.Find ("TouchMoveController").GetComponent<TouchMoveController> ().dismissAlert ();
 		}
 		UnShow();
-		colorchange = 0;
-		lockgl = true;
 		switch (result)
 		{
 			case ShowResult.Finished:
@@ -420,7 +418,6 @@ public class GonglveScript : MonoBehaviour
     public void CloseGL()
     {
 		finishBuy();
-        UnShow();
 		GameController.instance.isOpenGL = false;
 		ButtonSoundController.instane.PlaySound();
 		isShowGonglv =false;
@@ -428,6 +425,7 @@ public class GonglveScript : MonoBehaviour
 		back = false;
 		back2 = false;
 		closegl = true;
+		closechange = 0;
 		if (allobjectgl != null)
 		{
 			GonglveGameController status = allobjectgl.GetComponent <GonglveGameController>();

@@ -357,7 +357,7 @@ public class MainMenu : MonoBehaviour {
 			color += Globel.colorChangeSpeed;
 			if (color > 1f) {
 				color = 1f;
-				end = true;
+				end = false;
 				Application.LoadLevel (levelName);
 			}
 			black.color = new Color (255, 255, 255, color);

@@ -11,6 +11,8 @@ using LitJson;
 public class MoreGame : MonoBehaviour {
 
 	int order=0;
+	// Icons DoDownloadImage asked for, one per recommand entry; -1 while none are asked for.
+	int imagecount=-1;
 	string txturl;
 	string txt;
 	/// <summary>
@@ -117,15 +119,14 @@ adset.data_version=json["data"]["adset"][i]["data_version"].ToString();
 RXMoreJson.adsetList.Add(adset);
 }
 			RXMoreJson.locklevelList=new List<int>();
-			// Only the first adset decides the locked levels. An empty locklevels string gives one
-			// empty piece, and int.Parse throws on it.
-			string[] tempObjects=RXMoreJson.adsetList[0].locklevels.Split('-');
+			// Only the first adset decides the locked levels. An empty locklevels string gives no
+			// piece, and so an empty list.
+			string[] tempObjects=RXMoreJson.adsetList[0].locklevels.Split(new char[]{'-'},System.StringSplitOptions.RemoveEmptyEntries);
 			for(int i=0;i<tempObjects.Length;i++)
 			{
 			RXMoreJson.locklevelList.Add(int.Parse(tempObjects[i]));
 			}
-			// Split always returns at least one piece, so this list is empty only if the loop
-			// above added nothing.
+			// Empty pieces are dropped, so no locked levels leave this list empty.
 			if(RXMoreJson.locklevelList.Count==0)
 			{
 			RXMoreJson.finishgame=true;
@@ -219,7 +220,7 @@ adset.data_version=json["data"]["adset"][i]["data_version"].ToString();
 RXMoreJson.adsetList.Add(adset);
 }
 			RXMoreJson.locklevelList=new List<int>();
-			string[] tempObjects=RXMoreJson.adsetList[0].locklevels.Split('-');
+			string[] tempObjects=RXMoreJson.adsetList[0].locklevels.Split(new char[]{'-'},System.StringSplitOptions.RemoveEmptyEntries);
 			for(int i=0;i<tempObjects.Length;i++)
 			{
 			RXMoreJson.locklevelList.Add(int.Parse(tempObjects[i]));
@@ -280,6 +281,7 @@ if (File.Exists(url)) {
 	{
 			// A coroutine runs for every recommand entry, including types that never reach any
 			// list.
+			imagecount=json["data"]["recommand"].Count;
 			for(int i=0;i<json["data"]["recommand"].Count;i++)
 {
 Recommand data=new Recommand();
@@ -300,13 +302,13 @@ data.Itunes_id=(json["data"]["recommand"][i]["itunes_id"].ToString());
 	// Update is called once per frame
 	void Update () {
 		//开始检查
-		if(order==5)
+		if(order==imagecount)
 		{
 		// txt is reparsed here because the JsonData from the download is not kept.
 		JsonData json=JsonMapper.ToObject(txt);
 			PlayerPrefs.SetString("RX_data_version",json["data"]["adset"][0]["data_version"].ToString());
 			PlayerPrefs.Save();
-			order=6;
+			imagecount=-1;
 			Debug.Log("json readed");
 			Debug.Log(PlayerPrefs.HasKey("RX_data_version"));
 		}

@@ -113,7 +113,7 @@ public class PayScripts : MonoBehaviour {
 		}
 		else
 		{
-			destoryPay();
+			Destroy(transform.gameObject);
 		}
 		
 	}
@@ -729,7 +729,7 @@ public class PayScripts : MonoBehaviour {
 			if(getData.text!=null && getData.text.Length>0){
 				JsonData json =JsonMapper.ToObject(getData.text);
 				parserJson(json);
-				if(GameObject.Find ("gonglve").GetComponent<GonglveScript>()!=null)
+				if(GameObject.Find ("gonglve")!=null && GameObject.Find ("gonglve").GetComponent<GonglveScript>()!=null)
 				{			
 					GameObject.Find ("gonglve").GetComponent<GonglveScript>().sucRewardAd();
 				}

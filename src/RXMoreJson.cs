@@ -64,6 +64,8 @@ public class RXMoreJson
                 adsetList = new List<Adset>();
                 sharesList = new List<Shares>();
                 StreamReader sr = File.OpenText(txturl);
+                try
+                {
                 string json = sr.ReadToEnd();
                 Debug.Log(json);
                 // Every key read below must exist in every entry. A non-numeric t_id, app_type or
@@ -125,10 +127,10 @@ public class RXMoreJson
                 }
                 // Filled only while empty, so the locked levels from the first read stay for the
                 // process. Only adsetList[0] is used. The value is hyphen-separated: "3-6-9" gives
-                // 3, 6 and 9.
+                // 3, 6 and 9, and "" none.
                 if (locklevelList.Count == 0)
                 {
-                    string[] s = adsetList[0].locklevels.Split('-');
+                    string[] s = adsetList[0].locklevels.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
                     for (int k = 0; k < s.Length; k++)
                     {
                         locklevelList.Add(int.Parse(s[k]));
@@ -154,6 +156,14 @@ public class RXMoreJson
                 }
                 sr.Close();
                 sr.Dispose();
+                }
+                catch (Exception)
+                {
+                    // A cache that does not parse is closed and its version forgotten, so the fetch
+                    // below writes and reads the config afresh.
+                    sr.Close();
+                    PlayerPrefs.DeleteKey("RX_data_version");
+                }
 
             }
             // Creates the MoreGame object at most once per process, and never when an object of
@@ -404,6 +414,7 @@ public class RXMoreJson
                 return;
             }
             Application.LoadLevel(senceName);
+            return;
         }
 
         // A locked level that was not unlocked shows the share prompt in the system language.

@@ -234,9 +234,8 @@ public class Tech1Logic : MonoBehaviour {
 
 				float x2 = Input.mousePosition.x;
 				float y2 = Input.mousePosition.y;
-				// The hand is judged by where the release lands, while target was set by where the
-				// press landed.
-				bool isLeftHand = Input.mousePosition.x <= Screen.width / 2 ? true : false; // 左右手
+				// The hand is judged by where the press landed, as target was.
+				bool isLeftHand = first.x <= Screen.width / 2 ? true : false; // 左右手
 				MoveDirect direct = MoveDirect.MoveDirectNone;  // 移动方向 (以左右手为单位)
 
 

@@ -245,8 +245,8 @@ public class Tech2Logic : MonoBehaviour
             second = Input.mousePosition;//记录鼠标抬起的位置
             float mousepos_x = Input.mousePosition.x;//记录鼠标抬起点横轴位置
             float mousepos_y = Input.mousePosition.y;//记录鼠标抬起点纵轴位置
-            // The hand rule uses the release point, while target was picked from the press point.
-            bool isLeading = Input.mousePosition.x <= Screen.width / 2; // 是否是操作左手
+            // The hand rule uses the press point, as target was picked from it.
+            bool isLeading = first.x <= Screen.width / 2; // 是否是操作左手
             MoveDirect userSwipeDirect = MoveDirect.MoveDirectNone; // 用户滑动方向
             GameObject move = isLeading ? lefthandDirect : righthandDirect; //  找到判断坐标的引导物，左手或者右手
 

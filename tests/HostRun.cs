@@ -79,4 +79,21 @@ public static class HostRun
 		if (!p.WaitForExit(120000)) p.Kill(true);
 		return output.Result + errors.Result;
 	}
+
+	/// <summary>Run, but in this process, so the test's own calls (what the ad answers) reach the game. Once a process:
+	/// the game's singletons outlive the engine's quit.</summary>
+	public static string RunHere(string scene, string commands, string data)
+	{
+		Environment.SetEnvironmentVariable("EXAMPLE_HOSTS", Url);
+		Environment.SetEnvironmentVariable("LOGIN_USER_ID", User(data));
+		Environment.SetEnvironmentVariable("GAME_LANGUAGE", "English");
+		TextReader input = Console.In;
+		TextWriter output = Console.Out;
+		StringWriter o = new StringWriter();
+		Console.SetIn(new StringReader(commands.Replace(';', '\n')));
+		Console.SetOut(o);
+		try { Program.Main(new[] { scene, "--data", data }); }
+		finally { Console.SetIn(input); Console.SetOut(output); }
+		return o.ToString();
+	}
 }

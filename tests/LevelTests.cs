@@ -1,6 +1,7 @@
 // Jobs 6-10, 12, 17 (level music): levels, walkthrough, tutorials, cutscenes and the ending, played through the host with
 // typed taps. The host's made-up layout: left pad at screen (320,250), right pad at (960,250); a tap
 // 100 px off a pad moves that hand one tile that way.
+using UnityEngine.Advertisements;
 using static HostRun;
 
 public class LevelTests
@@ -75,6 +76,18 @@ public class LevelTests
 		Assert.DoesNotContain("getData.text", o);
 		Assert.Contains("[send] refused: Show", o);
 		Assert.DoesNotContain("FreeUI(Clone)", o.Substring(o.LastIndexOf("Main Camera")));
+	}
+
+	[Fact]
+	public void ASkippedAdOpensNoWalkthroughAndSpendsNoCredit()
+	{
+		Advertisement.TestSetReady(true, ShowResult.Skipped);
+		string o;
+		try { o = RunHere("cp03_022", Start + "press UIbutton_usegonglvebutton;press FreeBtn;wait 3;show", NewData()); }
+		finally { Advertisement.TestSetReady(false, ShowResult.Failed); }
+		Assert.Contains("[Ads] show rewardedVideo -> Skipped", o);
+		Assert.DoesNotContain("gonglve_layout(Clone)", o);
+		Assert.DoesNotContain("m=cost", o);
 	}
 
 	[Fact]

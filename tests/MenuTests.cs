@@ -1,6 +1,7 @@
 // Jobs 1-5, 11 (scenes), 14 (session end), 15-17: the boot and the menus, played through the host with typed input.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using static HostRun;
 
 public class MenuTests
@@ -21,6 +22,22 @@ public class MenuTests
 		Assert.True(File.Exists(Path.Combine(data, "data.txt")) && File.Exists(Path.Combine(data, "301.png")));
 		Assert.Contains("[TalkingData] OnEnd", o);
 		Assert.Contains(User(data) + "uselevelchangekey = 13477", Run("anull", "prefs", data));
+	}
+
+	[Fact]
+	public void BootGetsPastAConfigWithNoLockedLevelsAndPastABrokenCachedOne()
+	{
+		string data = NewData(), cache = Path.Combine(data, "data.txt");
+		string config = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "Servers", "adconfig.json"));
+		StandInServers.ServeConfig(config.Replace("\"3-6-9\"", "\"\""));
+		string o, again;
+		try { o = Run("login", Login, data); again = Run("login", Login, data); }
+		finally { StandInServers.ServeConfig(null); }
+		Assert.Contains("json readed", o);
+		Assert.Contains("[scene] load kaichangdonghua_01", again);
+		File.WriteAllText(cache, "{");
+		Assert.Contains("[scene] load kaichangdonghua_01", Run("login", Login, data));
+		Assert.Contains("\"3-6-9\"", File.ReadAllText(cache));
 	}
 
 	[Fact]
@@ -147,6 +164,15 @@ public class MenuTests
 		Assert.Contains("MoreAD2(Clone)", o);
 		Assert.Contains("[OpenURL] http://store.example/app/302", o);
 		Assert.Contains("[scene] load zhujiemian", o);
+		// A config with two more-games: their tiles on either layout.
+		string cache = Path.Combine(data, "data.txt");
+		File.WriteAllText(cache, Regex.Replace(File.ReadAllText(cache), "\\{\"t_id\": 302[^}]*\\},", ""));
+		foreach (string scene in new[] { "Moregame0", "Moregame1" })
+		{
+			o = Run(scene, "wait 1;show", data);
+			Assert.Contains("MoreAD1(Clone)", o);
+			Assert.DoesNotContain("[exception]", o);
+		}
 	}
 
 	[Fact]

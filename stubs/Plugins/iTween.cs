@@ -1,13 +1,13 @@
 // Stand-in for the iTween tweening library: MoveTo adds an iTween component that moves the object's
 // transform to a position over a time on the engine's virtual clock (Time.deltaTime), at an even pace,
-// and removes itself when done; with LoopType.loop it starts over from the start point instead.
+// and removes itself when done; with LoopType.pingPong it heads back the other way instead.
 using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear }
-	public enum LoopType { none, loop }
+	public enum LoopType { none, pingPong }
 
 	Vector3 from;
 	Vector3 to;
@@ -53,10 +53,11 @@ public class iTween : MonoBehaviour
 			return;
 		}
 		transform.position = to;
-		if (loopType == LoopType.loop)
+		if (loopType == LoopType.pingPong)
 		{
 			elapsed = 0f;
-			transform.position = from;
+			to = from;
+			from = transform.position;
 			return;
 		}
 		done = true;

@@ -1,8 +1,8 @@
 // Stand-in for the game's three servers (the walkthrough server, the ad config server and the stats ping),
 // so the scripts can run without them. Not a rebuild of those servers: one HttpListener on 127.0.0.1,
 // answering in the shapes the scripts read (PayScripts.parserJson, MoreGame/RXMoreJson, MainMenu.Tongji).
-// The config comes from Servers/adconfig.json beside Stubs.dll. It holds exactly five recommand entries (one start,
-// one over, three more): MoreGame.Update saves RX_data_version only when its icon download count is exactly 5.
+// The config comes from Servers/adconfig.json beside Stubs.dll: five recommand entries (one start, one over, three
+// more), each with an icon served here; MoreGame.Update saves RX_data_version once every icon is downloaded.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -15,6 +15,7 @@ using System.Web;
 public static class StandInServers
 {
 	static HttpListener listener;
+	static string config;
 	static readonly byte[] blankPng = UnityEngine.Png.Blank(1, 1);
 
 	/// <summary>Starts listening on baseUrl (http://127.0.0.1:PORT or http://localhost:PORT). False, with nothing started, if the port is in use.</summary>
@@ -47,6 +48,9 @@ public static class StandInServers
 	/// <summary>Test-only: a purchase token the billing side approved; m=buy honours it once.</summary>
 	public static void ApprovePurchase(string token) { WalkthroughServer.ApprovePurchase(token); }
 
+	/// <summary>Test-only: the ad config served instead of Servers/adconfig.json (null: the file again).</summary>
+	public static void ServeConfig(string json) { config = json; }
+
 	static void Serve(HttpListener l)
 	{
 		while (true)
@@ -76,7 +80,8 @@ public static class StandInServers
 		else if (path.Equals("/AdConfig/index.php", StringComparison.OrdinalIgnoreCase))
 		{
 			string file = Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "Servers", "adconfig.json");
-			if (File.Exists(file)) body = File.ReadAllBytes(file);
+			if (config != null) body = Encoding.UTF8.GetBytes(config);
+			else if (File.Exists(file)) body = File.ReadAllBytes(file);
 			else { status = 404; body = Encoding.UTF8.GetBytes("{\"code\":0,\"message\":\"no_config\"}"); }
 		}
 		else if (path.EndsWith(".png", StringComparison.OrdinalIgnoreCase))

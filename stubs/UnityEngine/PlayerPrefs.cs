@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's PlayerPrefs: typed key/values kept in DataPath/PlayerPrefs.json,
-// read on first use and written on every Set and Save.
+// read on first use and written on every Set, DeleteKey and Save.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -48,6 +48,12 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, "i:" + value); }
 
 		public static void SetString(string key, string value) { Set(key, "s:" + value); }
+
+		public static void DeleteKey(string key)
+		{
+			Values.Remove(key);
+			Save();
+		}
 
 		static void Set(string key, string value)
 		{
