@@ -63,15 +63,14 @@ public class GameController : MonoBehaviour
     /// </summary>
     void ReadJson()
     {
-		string str = mapJson.ToString();
-        JsonData jd1 = JsonMapper.ToObject(str);
-        JsonData jd2 = jd1["layers"][0]["data"];
+        JsonData json = JsonMapper.ToObject(mapJson.ToString());
+        JsonData tiles = json["layers"][0]["data"];
         int m = 0;
         for (int i = 15; i >= 0; i--)
         {
             for (int j = 0; j < 29; j++)
             {
-                datas[j, i] = int.Parse(jd2[m].ToString());
+                datas[j, i] = int.Parse(tiles[m].ToString());
                 m++;
             }
         }
@@ -254,8 +253,8 @@ public class GameController : MonoBehaviour
 
                 if (Application.loadedLevelName=="teaching1")
                 {
-                    Vector3 name = new Vector3(techEndPos.transform.position.x - 0.4f, techEndPos.transform.position.y + 0.4f, techEndPos.transform.position.z);
-                    StartCoroutine(VicAnomation(name));
+                    Vector3 pos = new Vector3(techEndPos.transform.position.x - 0.4f, techEndPos.transform.position.y + 0.4f, techEndPos.transform.position.z);
+                    StartCoroutine(VicAnomation(pos));
                 }
 
                 if (Application.loadedLevelName == "teaching2")

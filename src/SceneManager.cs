@@ -125,27 +125,27 @@ public class SceneManager : MonoBehaviour
 		finalsecond = Vector2.zero;
 
 		// Derive how many chapter pages are reachable from Globel.now: any started block of 6
-		// counts. For example, now=13 gives 13/6=2 with remainder 1, so c=3; now=12 gives c=2. The
+		// counts. For example, now=13 gives 13/6=2 with remainder 1, so maxChapter=3; now=12 gives 2. The
 		// result is capped at 5.
-		int a = Globel.now / 6;
-		int b = Globel.now % 6;
-		int c = a;
-		if (b != 0) {
-			c = a + 1;
+		int fullChapters = Globel.now / 6;
+		int remainder = Globel.now % 6;
+		int maxChapter = fullChapters;
+		if (remainder != 0) {
+			maxChapter = fullChapters + 1;
 		}
-		if (c > 5) {
-			c = 5;
+		if (maxChapter > 5) {
+			maxChapter = 5;
 		}
-		// Pages 0..c inclusive show child 0 and hide child 1, so c=3 opens four pages.
-		for (int i = 0; i < c + 1; i++) {
+		// Pages 0..maxChapter inclusive show child 0 and hide child 1, so maxChapter=3 opens four pages.
+		for (int i = 0; i < maxChapter + 1; i++) {
 			chapters [i].transform.GetChild (0).gameObject.SetActive (true);
 			chapters [i].transform.GetChild (1).gameObject.SetActive (false);
 		}
 
-		currectMaxChaper = c;
+		currectMaxChaper = maxChapter;
 		// The music-unlock check only runs once chapter 2 or later is reachable.
-		if (c > 1) {
-			checkChapterUnlockForMusic (c);
+		if (maxChapter > 1) {
+			checkChapterUnlockForMusic (maxChapter);
 		}
 		// Globel.lockint marks a newly unlocked page. This scrolls straight to it and sets
 		// start=false, so Update runs the mask fade-out instead of the black fade-in.
@@ -382,8 +382,7 @@ public class SceneManager : MonoBehaviour
 				mask.SetActive (false);
 				StartCoroutine (openScroll ());
 			}
-			int a = lockchapter;
-			if (a >= 0 && a < chapters.Length) {
+			if (lockchapter >= 0 && lockchapter < chapters.Length) {
 				chapters [lockchapter].transform.GetChild (1).GetComponent<tk2dSprite>().color = new Color (255, 255, 255, colorchange);
 				if (colorchange <= 0f) {
 					chapters [lockchapter].transform.GetChild (1).gameObject.SetActive (false);
@@ -418,9 +417,9 @@ public class SceneManager : MonoBehaviour
 			touchEndPosition = Input.mousePosition.x;
 		} else if (Input.GetMouseButton (0)) {
 			
-			float a = Mathf.Abs (Input.mousePosition.x - touchBeginPosition);
-			float b = Mathf.Abs (touchEndPosition - touchBeginPosition);
-			if (a > b) {
+			float distance = Mathf.Abs (Input.mousePosition.x - touchBeginPosition);
+			float maxDistance = Mathf.Abs (touchEndPosition - touchBeginPosition);
+			if (distance > maxDistance) {
 				touchEndPosition = Input.mousePosition.x;
 			}
 		}
