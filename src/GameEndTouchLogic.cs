@@ -94,8 +94,7 @@ public class GameEndTouchLogic : MonoBehaviour
 		// (3,14).
 		for (int i = 9; i <= 14; i++)
 		{
-			Vector2 temp = new Vector2(3, i);
-			rightSteps.Add(temp);
+			rightSteps.Add(new Vector2(3, i));
 		}
 
 		canTouch = true;
@@ -119,21 +118,21 @@ public class GameEndTouchLogic : MonoBehaviour
 	/// </summary>
 	void dealMoveChange()
 	{
-		Vector2 temp = new Vector2(currentRow, currentCollom);
+		Vector2 cell = new Vector2(currentRow, currentCollom);
 
 
 
-		if (!rightSteps.Contains(temp))
+		if (!rightSteps.Contains(cell))
 		{
 			return;
 		}
 
 		canTouch = false;
 
-		rightSteps.Remove(temp);
+		rightSteps.Remove(cell);
 
 		// Column 9 picks yindao[0], and column 14 picks yindao[5].
-		int yindaoObjIndex = (int)temp.y - 9;
+		int yindaoObjIndex = (int)cell.y - 9;
 
 		GameObject yindaoPrefebItem = yindao[yindaoObjIndex];
 
@@ -372,12 +371,12 @@ public class GameEndTouchLogic : MonoBehaviour
             // A touch exactly on the centre line counts as left.
             if (touchPos.x <= xPos)
             {
-                float dis = touchPos.x - xPos - leftbutton.transform.localPosition.x * xscal;
-                float disx = touchPos.y - yPos - leftbutton.transform.position.y * yscal;
+                float offsetX = touchPos.x - xPos - leftbutton.transform.localPosition.x * xscal;
+                float offsetY = touchPos.y - yPos - leftbutton.transform.position.y * yscal;
 
-                if (Mathf.Abs(dis) > Mathf.Abs(disx))
+                if (Mathf.Abs(offsetX) > Mathf.Abs(offsetY))
                 {
-                    if (dis > 0)
+                    if (offsetX > 0)
                     {
                         lefthand.SendMessage("Right");
                         go = leftbutton.transform.GetChild(0).GetChild(1).gameObject;
@@ -401,7 +400,7 @@ public class GameEndTouchLogic : MonoBehaviour
                 }
                 else
                 {
-                    if (disx > 0)
+                    if (offsetY > 0)
                     {
                         lefthand.SendMessage("Up");
                         go = leftbutton.transform.GetChild(0).GetChild(2).gameObject;
@@ -427,12 +426,12 @@ public class GameEndTouchLogic : MonoBehaviour
 
 
 
-                float dis = touchPos.x - xPos - rightbutton.transform.localPosition.x * xscal;
-                float disx = touchPos.y - yPos - rightbutton.transform.position.y * yscal;
+                float offsetX = touchPos.x - xPos - rightbutton.transform.localPosition.x * xscal;
+                float offsetY = touchPos.y - yPos - rightbutton.transform.position.y * yscal;
 
-                if (Mathf.Abs(dis) > Mathf.Abs(disx))
+                if (Mathf.Abs(offsetX) > Mathf.Abs(offsetY))
                 {
-                    if (dis > 0)
+                    if (offsetX > 0)
                     {
                         righthand.SendMessage("Right");
                         go = rightbutton.transform.GetChild(0).GetChild(1).gameObject;
@@ -455,7 +454,7 @@ public class GameEndTouchLogic : MonoBehaviour
                 }
                 else
                 {
-                    if (disx > 0)
+                    if (offsetY > 0)
                     {
                         righthand.SendMessage("Up");
                         go = rightbutton.transform.GetChild(0).GetChild(2).gameObject;

@@ -248,8 +248,7 @@ public class GonglveScript : MonoBehaviour
 	/// Callers prefix this with the user id, so the reward flag is kept per user and per level.
 	/// </summary>
 	private string getRewardLevelKey(){
-		string keyId = "rewardlevelKey"+level;
-		return keyId;
+		return "rewardlevelKey"+level;
 	}
 	
 	/// <summary>

@@ -10,7 +10,7 @@ using LitJson;
 /// </summary>
 public class MoreGame : MonoBehaviour {
 
-	int order=0;
+	int savedImageCount=0;
 	// Icons DoDownloadImage asked for, one per recommand entry; -1 while none are asked for.
 	int imagecount=-1;
 	string txturl;
@@ -121,10 +121,10 @@ RXMoreJson.adsetList.Add(adset);
 			RXMoreJson.locklevelList=new List<int>();
 			// Only the first adset decides the locked levels. An empty locklevels string gives no
 			// piece, and so an empty list.
-			string[] tempObjects=RXMoreJson.adsetList[0].locklevels.Split(new char[]{'-'},System.StringSplitOptions.RemoveEmptyEntries);
-			for(int i=0;i<tempObjects.Length;i++)
+			string[] pieces=RXMoreJson.adsetList[0].locklevels.Split(new char[]{'-'},System.StringSplitOptions.RemoveEmptyEntries);
+			for(int i=0;i<pieces.Length;i++)
 			{
-			RXMoreJson.locklevelList.Add(int.Parse(tempObjects[i]));
+			RXMoreJson.locklevelList.Add(int.Parse(pieces[i]));
 			}
 			// Empty pieces are dropped, so no locked levels leave this list empty.
 			if(RXMoreJson.locklevelList.Count==0)
@@ -220,10 +220,10 @@ adset.data_version=json["data"]["adset"][i]["data_version"].ToString();
 RXMoreJson.adsetList.Add(adset);
 }
 			RXMoreJson.locklevelList=new List<int>();
-			string[] tempObjects=RXMoreJson.adsetList[0].locklevels.Split(new char[]{'-'},System.StringSplitOptions.RemoveEmptyEntries);
-			for(int i=0;i<tempObjects.Length;i++)
+			string[] pieces=RXMoreJson.adsetList[0].locklevels.Split(new char[]{'-'},System.StringSplitOptions.RemoveEmptyEntries);
+			for(int i=0;i<pieces.Length;i++)
 			{
-			RXMoreJson.locklevelList.Add(int.Parse(tempObjects[i]));
+			RXMoreJson.locklevelList.Add(int.Parse(pieces[i]));
 			}
 			if(RXMoreJson.locklevelList.Count==0)
 			{
@@ -256,7 +256,7 @@ RXMoreJson.sharesList.Add(shares);
 	}
 	/// <summary>
 	/// Saves one icon as imageurl + T_id + ".png", for example ".../42.png". Success is counted in
-	/// order, but failures are not.
+	/// savedImageCount, but failures are not.
 	/// </summary>
 	IEnumerator LoadImage(Recommand data,string imageurl)
 	{
@@ -273,7 +273,7 @@ if (File.Exists(url)) {
                 File.Delete(url);  
             }  
             File.WriteAllBytes(url,pngData);
-		order++;
+		savedImageCount++;
 		}
 		
 	}
@@ -302,7 +302,7 @@ data.Itunes_id=(json["data"]["recommand"][i]["itunes_id"].ToString());
 	// Update is called once per frame
 	void Update () {
 		//开始检查
-		if(order==imagecount)
+		if(savedImageCount==imagecount)
 		{
 		// txt is reparsed here because the JsonData from the download is not kept.
 		JsonData json=JsonMapper.ToObject(txt);

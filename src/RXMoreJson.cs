@@ -204,22 +204,22 @@ public class RXMoreJson
             if (startadcount == 0 && adsetList[0].is_landscape == "1")
             {
                 Vector3 pos = (tk2dCamera.Instance.GetComponent<Camera>()).transform.position + new Vector3(0, 0, 2.0f);
-                GameObject many = Resources.Load("MoreGame/StartAD") as GameObject;
+                GameObject prefab = Resources.Load("MoreGame/StartAD") as GameObject;
 
                 string impath = imageurl + startList[0].T_id + ".png";
                 Texture2D temimage = LoadImage(910, 512, impath);
                 Sprite spri = Sprite.Create(temimage, new Rect(0, 0, temimage.width, temimage.height), new Vector2(0.5f, 0.5f));
                 // These settings go on the loaded prefab before Instantiate, so the clone inherits
                 // them.
-                many.GetComponent<SpriteRenderer>().sprite = spri;
+                prefab.GetComponent<SpriteRenderer>().sprite = spri;
                 // Topmost sorting layer at order 100. The clone's children are raised to 101 so
                 // they draw over the image.
-                many.GetComponent<SpriteRenderer>().sortingLayerName = SortingLayer.layers[SortingLayer.layers.Length - 1].name;
-                many.GetComponent<SpriteRenderer>().sortingOrder = 100;
+                prefab.GetComponent<SpriteRenderer>().sortingLayerName = SortingLayer.layers[SortingLayer.layers.Length - 1].name;
+                prefab.GetComponent<SpriteRenderer>().sortingOrder = 100;
                 // Texture2D.LoadImage resizes the texture to the file's size, so this scale fits
                 // any file to 910x512. A 455x256 file gets a scale of 2 by 2.
-                many.transform.localScale = new Vector3((float)910 / temimage.width, (float)512 / temimage.height, 1.0f);
-                GameObject.Instantiate(many, pos, Quaternion.identity);
+                prefab.transform.localScale = new Vector3((float)910 / temimage.width, (float)512 / temimage.height, 1.0f);
+                GameObject.Instantiate(prefab, pos, Quaternion.identity);
 
                 // Must run after Instantiate, because it looks the clone up by name.
                 ADOther();
@@ -227,16 +227,16 @@ public class RXMoreJson
             if (startadcount == 0 && adsetList[0].is_landscape == "0")
             {
                 Vector3 pos = (tk2dCamera.Instance.GetComponent<Camera>()).transform.position + new Vector3(0, 0, 2.0f);
-                GameObject many = Resources.Load("MoreGame/StartAD1") as GameObject;
+                GameObject prefab = Resources.Load("MoreGame/StartAD1") as GameObject;
 
                 string impath = imageurl + startList[0].T_id + ".png";
                 Texture2D temimage = LoadImage(512, 910, impath);
                 Sprite spri = Sprite.Create(temimage, new Rect(0, 0, temimage.width, temimage.height), new Vector2(0.5f, 0.5f));
-                many.GetComponent<SpriteRenderer>().sprite = spri;
-                many.GetComponent<SpriteRenderer>().sortingLayerName = SortingLayer.layers[SortingLayer.layers.Length - 1].name;
-                many.GetComponent<SpriteRenderer>().sortingOrder = 100;
-                many.transform.localScale = new Vector3((float)512 / (temimage.width), (float)910 / (temimage.height), 1.0f);
-                GameObject.Instantiate(many, pos, Quaternion.identity);
+                prefab.GetComponent<SpriteRenderer>().sprite = spri;
+                prefab.GetComponent<SpriteRenderer>().sortingLayerName = SortingLayer.layers[SortingLayer.layers.Length - 1].name;
+                prefab.GetComponent<SpriteRenderer>().sortingOrder = 100;
+                prefab.transform.localScale = new Vector3((float)512 / (temimage.width), (float)910 / (temimage.height), 1.0f);
+                GameObject.Instantiate(prefab, pos, Quaternion.identity);
                 ADOther1();
             }
             startadcount++;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Guided tutorial: a pulsing effect and range marker on one hand show the next swipe, and num
+/// Guided tutorial: a pulsing effect and range marker on one hand show the next swipe, and step
 /// tracks progress.
 /// </summary>
 public class Tech1Logic : MonoBehaviour {
@@ -19,7 +19,7 @@ public class Tech1Logic : MonoBehaviour {
 
 	private Vector3 first;
 	 private Vector3 second;
-	int num = 1;
+	int step = 1;
 	public GameObject handleft;
 	public GameObject handright;
 	public GameObject directMask;
@@ -240,8 +240,8 @@ public class Tech1Logic : MonoBehaviour {
 
 
 				//真正的 第一个点击位置
-				GameObject o1 = isLeftHand ? lefthandDirect : righthandDirect;
-				Vector3 position = uiCamera.WorldToScreenPoint(o1.transform.position);
+				GameObject guide = isLeftHand ? lefthandDirect : righthandDirect;
+				Vector3 position = uiCamera.WorldToScreenPoint(guide.transform.position);
 				float x1 = position.x;   // 单个按钮位置
 				float y1 = position.y;
 
@@ -276,13 +276,13 @@ public class Tech1Logic : MonoBehaviour {
 				}
 
 				// Order: 1-2 left Up, 3-6 left Right, 7-8 right Up, 9-13 right Left. Each case
-				// sets the next hint. Step 13 keeps num at 13, so right-hand Left swipes still
+				// sets the next hint. Step 13 keeps step at 13, so right-hand Left swipes still
 				// work until the goal check ends the level.
-				switch (num) {
+				switch (step) {
 				case 1:
 					if (isLeftHand && direct == MoveDirect.MoveDirectUp) {
 						target.SendMessage ("Up");
-						num = 2;
+						step = 2;
 
 						isTintLeft = true;
 						tintDirect = MoveDirect.MoveDirectUp;
@@ -292,7 +292,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 2:
 					if (isLeftHand && direct == MoveDirect.MoveDirectUp) {
 						target.SendMessage ("Up");
-						num = 3;
+						step = 3;
 						isTintLeft = true;
 						tintDirect = MoveDirect.MoveDirectRight;
 						changeDirectDisplay ();
@@ -301,7 +301,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 3:
 					if (isLeftHand && direct == MoveDirect.MoveDirectRight) {
 						target.SendMessage ("Right");
-						num = 4;
+						step = 4;
 						isTintLeft = true;
 						tintDirect = MoveDirect.MoveDirectRight;
 						changeDirectDisplay ();
@@ -310,7 +310,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 4:
 					if (isLeftHand  && direct == MoveDirect.MoveDirectRight) {
 						target.SendMessage ("Right");
-						num = 5;
+						step = 5;
 						isTintLeft = true;
 						tintDirect = MoveDirect.MoveDirectRight;
 						changeDirectDisplay ();
@@ -319,7 +319,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 5:
 					if (isLeftHand  && direct == MoveDirect.MoveDirectRight) {
 						target.SendMessage ("Right");
-						num = 6;
+						step = 6;
 						isTintLeft = true;
 						tintDirect = MoveDirect.MoveDirectRight;
 						changeDirectDisplay ();
@@ -328,7 +328,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 6:
 					if (isLeftHand  && direct == MoveDirect.MoveDirectRight) {
 						target.SendMessage ("Right");
-						num = 7;
+						step = 7;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectUp;
 						changeDirectDisplay ();
@@ -337,7 +337,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 7:
 					if ( isLeftHand == false && direct == MoveDirect.MoveDirectUp) {
 						target.SendMessage ("Up");
-						num = 8;
+						step = 8;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectUp;
 						changeDirectDisplay ();
@@ -346,7 +346,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 8:
 					if (isLeftHand == false && direct == MoveDirect.MoveDirectUp) {
 						target.SendMessage ("Up");
-						num = 9;
+						step = 9;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectLeft;
 						changeDirectDisplay ();
@@ -358,7 +358,7 @@ public class Tech1Logic : MonoBehaviour {
 					if (isLeftHand == false && direct == MoveDirect.MoveDirectLeft) {
 						target.SendMessage ("Left");
 
-						num = 10;
+						step = 10;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectLeft;
 						changeDirectDisplay ();
@@ -368,7 +368,7 @@ public class Tech1Logic : MonoBehaviour {
 					if (isLeftHand == false && direct == MoveDirect.MoveDirectLeft) {
 						target.SendMessage ("Left");
 
-						num = 11;
+						step = 11;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectLeft;
 						changeDirectDisplay ();
@@ -377,7 +377,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 11:
 					if (isLeftHand == false && direct == MoveDirect.MoveDirectLeft) {
 						target.SendMessage ("Left");
-						num = 12;
+						step = 12;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectLeft;
 						changeDirectDisplay ();
@@ -386,7 +386,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 12:
 					if (isLeftHand == false && direct == MoveDirect.MoveDirectLeft) {
 						target.SendMessage ("Left");
-						num = 13;
+						step = 13;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectLeft;
 						changeDirectDisplay ();
@@ -395,7 +395,7 @@ public class Tech1Logic : MonoBehaviour {
 				case 13:
 					if (isLeftHand == false && direct == MoveDirect.MoveDirectLeft) {
 						target.SendMessage ("Left");
-						num = 13;
+						step = 13;
 						isTintLeft = false;
 						tintDirect = MoveDirect.MoveDirectLeft;
 						changeDirectDisplay ();

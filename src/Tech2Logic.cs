@@ -57,7 +57,7 @@ public class Tech2Logic : MonoBehaviour
     /// <summary>
     /// Current tutorial step, 1 to 18. Once it reaches 19 no case matches and swipes are ignored.
     /// </summary>
-    private int num = 1;
+    private int step = 1;
     /// <summary>
     /// Overlay alpha from 1 (opaque) to 0 (clear). Starting at 1 lets the scene fade in.
     /// </summary>
@@ -246,9 +246,9 @@ public class Tech2Logic : MonoBehaviour
             float mousepos_x = Input.mousePosition.x;//记录鼠标抬起点横轴位置
             float mousepos_y = Input.mousePosition.y;//记录鼠标抬起点纵轴位置
             // The hand rule uses the press point, as target was picked from it.
-            bool isLeading = first.x <= Screen.width / 2; // 是否是操作左手
+            bool isLeftHand = first.x <= Screen.width / 2; // 是否是操作左手
             MoveDirect userSwipeDirect = MoveDirect.MoveDirectNone; // 用户滑动方向
-            GameObject move = isLeading ? lefthandDirect : righthandDirect; //  找到判断坐标的引导物，左手或者右手
+            GameObject move = isLeftHand ? lefthandDirect : righthandDirect; //  找到判断坐标的引导物，左手或者右手
 
             // Direction is measured from the guide's screen position to the release point, not
             // from the press point.
@@ -267,7 +267,7 @@ public class Tech2Logic : MonoBehaviour
             // logged once per scene load.
             if (leftHandClickTimes == 0 && rightHandClickTimes == 0)
             {
-                if (isLeading)
+                if (isLeftHand)
                 {
                     leftHandClickTimes = 1;
 
@@ -305,28 +305,28 @@ public class Tech2Logic : MonoBehaviour
                 }
             }
 
-            // Each step accepts one hand and one direction. A wrong swipe leaves num unchanged.
+            // Each step accepts one hand and one direction. A wrong swipe leaves step unchanged.
             // The hint set on success is the rule of the next case. The order is left Right x4,
             // left Up, right Up, right Left x3, left Left x2, left Right x2, left Down, left Left
             // x4.
-            switch (num)
+            switch (step)
             {
                 case 1:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectRight)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectRight)
                     {
                         // SendMessage calls the method with this exact name on target's
                         // components, so the names Right, Left, Up and Down must match them.
                         target.SendMessage("Right");
-                        num = 2;
+                        step = 2;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectRight;
                         changeDirectDisplay();
                     }
                     break;
                 case 2:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectRight)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectRight)
                     {
-                        num = 3;
+                        step = 3;
                         target.SendMessage("Right");
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectRight;
@@ -334,9 +334,9 @@ public class Tech2Logic : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectRight)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectRight)
                     {
-                        num = 4;
+                        step = 4;
                         target.SendMessage("Right");
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectRight;
@@ -344,151 +344,151 @@ public class Tech2Logic : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectRight)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectRight)
                     {
                         target.SendMessage("Right");
-                        num = 5;
+                        step = 5;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectUp;
                         changeDirectDisplay();
                     }
                     break;
                 case 5:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectUp)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectUp)
                     {
                         target.SendMessage("Up");
-                        num = 6;
+                        step = 6;
                         isTintLeft = false;
                         tintDirect = MoveDirect.MoveDirectUp;
                         changeDirectDisplay();
                     }
                     break;
                 case 6:
-                    if (!isLeading && userSwipeDirect == MoveDirect.MoveDirectUp)
+                    if (!isLeftHand && userSwipeDirect == MoveDirect.MoveDirectUp)
                     {
                         target.SendMessage("Up");
-                        num = 7;
+                        step = 7;
                         isTintLeft = false;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 7:
-                    if (!isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (!isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 8;
+                        step = 8;
                         isTintLeft = false;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 8:
-                    if (!isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (!isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 9;
+                        step = 9;
                         isTintLeft = false;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 9:
-                    if (!isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (!isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 10;
+                        step = 10;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 10:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 11;
+                        step = 11;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 11:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 12;
+                        step = 12;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectRight;
                         changeDirectDisplay();
                     }
                     break;
                 case 12:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectRight)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectRight)
                     {
                         target.SendMessage("Right");
-                        num = 13;
+                        step = 13;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectRight;
                         changeDirectDisplay();
                     }
                     break;
                 case 13:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectRight)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectRight)
                     {
                         target.SendMessage("Right");
-                        num = 14;
+                        step = 14;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectDown;
                         changeDirectDisplay();
                     }
                     break;
                 case 14:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectDown)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectDown)
                     {
                         target.SendMessage("Down");
-                        num = 15;
+                        step = 15;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 15:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 16;
+                        step = 16;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 16:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 17;
+                        step = 17;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 17:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        num = 18;
+                        step = 18;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
                     }
                     break;
                 case 18:
-                    if (isLeading && userSwipeDirect == MoveDirect.MoveDirectLeft)
+                    if (isLeftHand && userSwipeDirect == MoveDirect.MoveDirectLeft)
                     {
                         target.SendMessage("Left");
-                        // After step 18 num is 19, which no case handles.
-                        num = 19;
+                        // After step 18 the step is 19, which no case handles.
+                        step = 19;
                         isTintLeft = true;
                         tintDirect = MoveDirect.MoveDirectLeft;
                         changeDirectDisplay();
