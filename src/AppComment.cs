@@ -43,16 +43,16 @@ public class AppComment : MonoBehaviour {
         {
 
             // 0.09 per frame takes about 11 frames from opaque to clear.
-            float appluber = black.color.a - 0.09f;
+            float alpha = black.color.a - 0.09f;
 
-            if (appluber < 0)
+            if (alpha < 0)
             {
                 isStart = false;
-                appluber = 0f;
+                alpha = 0f;
                 // Hidden once clear. closeScene reactivates it before fading back in.
                 black.gameObject.SetActive(false);
             }
-            Color newColor = new Color(black.color.r, black.color.g, black.color.b, appluber);
+            Color newColor = new Color(black.color.r, black.color.g, black.color.b, alpha);
 
             black.color = newColor;
 
@@ -62,17 +62,17 @@ public class AppComment : MonoBehaviour {
 
         if (isEnd)
         {
-            float appluber = black.color.a + 0.09f;
-            if (appluber > 1.0f)
+            float alpha = black.color.a + 0.09f;
+            if (alpha > 1.0f)
             {
-                appluber = 1f;
+                alpha = 1f;
                 // Clearing isEnd stops the fade, so the delayed load starts only once.
                 isEnd = false;
 
                 StartCoroutine(closeSceneByDeley());
                 
             }
-            Color newColor = new Color(black.color.r, black.color.g, black.color.b, appluber);
+            Color newColor = new Color(black.color.r, black.color.g, black.color.b, alpha);
 
             black.color = newColor;
         }

@@ -139,8 +139,8 @@ public class Beginnull : MonoBehaviour {
             {
                 // appearDuration is in seconds, so 1.0 fades from 1 to 0 in one second. A zero
                 // duration gives infinity and the fade ends at once.
-                float tttApl = Time.deltaTime * (1 / appearDuration);
-                aplColor -= tttApl;
+                float alphaStep = Time.deltaTime * (1 / appearDuration);
+                aplColor -= alphaStep;
                 if (aplColor <= 0f)
                 {
                     aplColor = 0f;
@@ -156,8 +156,8 @@ public class Beginnull : MonoBehaviour {
             // load already set isEnd.
             if (aplColor < 1f)
             {
-                float tttApl = Time.deltaTime * (1 / disappearDuration);
-                aplColor += tttApl;
+                float alphaStep = Time.deltaTime * (1 / disappearDuration);
+                aplColor += alphaStep;
                 if (aplColor >= 1f)
                 {
                     aplColor = 1f;
@@ -167,9 +167,9 @@ public class Beginnull : MonoBehaviour {
                 }
                 black.color = new Color(0f, 0f, 0f, aplColor);
                 // Darkens this object's own tk2dSprite too, when it has one.
-                tk2dSprite tkk = GetComponent<tk2dSprite>();
-                if (tkk != null)
-                    tkk.color = new Color(0f, 0f, 0f, aplColor);
+                tk2dSprite sprite = GetComponent<tk2dSprite>();
+                if (sprite != null)
+                    sprite.color = new Color(0f, 0f, 0f, aplColor);
             }
         }
     }

@@ -8,17 +8,17 @@ public class BuyScript : MonoBehaviour {
         // Both objects are looked up by name in the loaded scene, so renaming either one silently
         // skips the button wiring.
         GameObject button = GameObject.Find("Buy");//暂时不知道怎么将脚本附在这个按钮上，所以按照找上层对象按照名字生产一个对象，脚本附在上面。
-        GameObject Yes = GameObject.Find("gonglve");//这个对象事要调用的函数
-        if (Yes != null && button != null)
+        GameObject target = GameObject.Find("gonglve");//这个对象事要调用的函数
+        if (target != null && button != null)
         {
             // The button is only configured when both objects exist and it carries a tk2dButton;
             // otherwise it keeps its scene settings.
-            tk2dButton btn = button.GetComponent<tk2dButton>() as tk2dButton;
+            tk2dButton btn = button.GetComponent<tk2dButton>();
             if (btn != null)
             {
                 // Presses are delivered to the "gonglve" object, so the handler must live on a
                 // component of that object.
-                btn.targetObject = Yes;
+                btn.targetObject = target;
                 btn.pressedWaitTime = 0.05f;
             }
         }

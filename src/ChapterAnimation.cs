@@ -7,7 +7,7 @@ using UnityEngine;
 public class ChapterAnimation : MonoBehaviour {
 
     private float colorchange = 0;
-    private float alphfchange = 0;
+    private float alphachange = 0;
     private bool showson = false;
     private float hidechange = 1f;
     private bool hide = false;
@@ -40,7 +40,7 @@ public class ChapterAnimation : MonoBehaviour {
             showson = true;
         }
         if (showson && showIndex<3) {
-            if (alphfchange < 1f) {
+            if (alphachange < 1f) {
                 float changeApl=0.01f;
 
                 float alpha1 = transform.GetChild(0).GetComponent<tk2dSprite>().color.a;
@@ -67,7 +67,7 @@ public class ChapterAnimation : MonoBehaviour {
             }
             else {
                 showIndex++;
-                alphfchange = 0f;
+                alphachange = 0f;
                 if(showIndex>=3){
                     hide = true;
                     showson = false;

@@ -28,8 +28,8 @@ public class DongHua3Controller : MonoBehaviour {
         Globel.logAction("Donghua3");
 
         if (Globel.isChineseLanguage()) {
-            tk2dSprite tt = skipBtn.GetComponent<tk2dSprite>();
-            tt.SetSprite(tt.Collection,"mm_but_skip_china");
+            tk2dSprite skipSprite = skipBtn.GetComponent<tk2dSprite>();
+            skipSprite.SetSprite(skipSprite.Collection,"mm_but_skip_china");
         }
 
         // Globel.now 13 to 18 picks the level this cutscene leads to. Any other value falls back

@@ -37,8 +37,8 @@ public class DongHua4Controller : MonoBehaviour
         Globel.logAction("Donghua4");
 
         if (Globel.isChineseLanguage()) {
-            tk2dSprite tt = skipBtn.GetComponent<tk2dSprite>();
-            tt.SetSprite(tt.Collection,"mm_but_skip_china");
+            tk2dSprite skipSprite = skipBtn.GetComponent<tk2dSprite>();
+            skipSprite.SetSprite(skipSprite.Collection,"mm_but_skip_china");
         }
 
         // Globel.now 25 to 30 picks the next level. Any other value falls back to the first level.

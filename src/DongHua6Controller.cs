@@ -21,8 +21,8 @@ public class DongHua6Controller : MonoBehaviour {
         Globel.logAction("Donghua6");
 
         if (Globel.isChineseLanguage()) {
-            tk2dSprite tt = skipBtn.GetComponent<tk2dSprite>();
-            tt.SetSprite(tt.Collection, "mm_but_skip_china");
+            tk2dSprite skipSprite = skipBtn.GetComponent<tk2dSprite>();
+            skipSprite.SetSprite(skipSprite.Collection, "mm_but_skip_china");
         }
 
         // Globel.now 19 to 24 picks the next level. Any other value falls back to the first level.

@@ -33,10 +33,10 @@ public class DrawCircle : MonoBehaviour {
 	/// </summary>
 	public void startPlay(float playDu,float duration){
 		// Keeps the unplayed share: 25% played with Size 101 gives 101 - 25 = 76 points.
-		int num = Size - (int)((playDu / duration) * Size);
-		if (currentIndex != num) {	
+		int remaining = Size - (int)((playDu / duration) * Size);
+		if (currentIndex != remaining) {	
 
-			currentIndex = num;
+			currentIndex = remaining;
 		}
 		currentTime = 0;
 

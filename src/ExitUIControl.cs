@@ -27,12 +27,12 @@ public class ExitUIControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows only the panel matching l and hides the other two. Any other value leaves all three
+    /// Shows only the panel matching language and hides the other two. Any other value leaves all three
     /// panels as they are.
     /// </summary>
-    private void ShowExitUI(string l)
+    private void ShowExitUI(string language)
     {
-        switch (l)
+        switch (language)
         {
             case "Chinese":
                 transform.FindChild("ExitUI_chinese").gameObject.SetActive(true);

@@ -7,7 +7,7 @@ public class GonglveGameController : MonoBehaviour {
 	public GameObject[] hands;
     public TileMapPosition[] targetGameObjects;
     string[] step;
-    private float speed;
+    private float elapsed;
     private int nowstep;
     public int levelnumber;
     public bool isCloseGL;
@@ -121,13 +121,13 @@ public class GonglveGameController : MonoBehaviour {
         if (isCloseGL)
             return;
         // One step per 0.5 s; time beyond the threshold is discarded rather than carried over.
-        if (speed < 0.5f)
+        if (elapsed < 0.5f)
         {
-            speed += Time.deltaTime;
+            elapsed += Time.deltaTime;
         }else
         {
             Move();
-            speed = 0;
+            elapsed = 0;
         }
     }
     void Move()
@@ -148,9 +148,9 @@ public class GonglveGameController : MonoBehaviour {
 
         // Steps read "hand-direction": hand "0" drives hands[0], any other value hands[1]; 1 Up, 2
         // Right, 3 Down, 4 Left. Unknown directions still use up a step.
-        string[] temp = step[nowstep].Split('-');
-        if (temp[0]=="0") {
-            switch (temp[1])
+        string[] parts = step[nowstep].Split('-');
+        if (parts[0]=="0") {
+            switch (parts[1])
             {
                 case "1":
                     hands[0].SendMessage("Up");
@@ -169,7 +169,7 @@ public class GonglveGameController : MonoBehaviour {
         }
         else
         {
-            switch (temp[1])
+            switch (parts[1])
             {
                 case "1":
                     hands[1].SendMessage("Up");

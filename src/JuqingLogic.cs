@@ -41,16 +41,16 @@ public class JuqingLogic : MonoBehaviour {
 		startDuration += Time.deltaTime;
 		if (startDuration > waitTime &&  startDuration < (waitTime + appearDuration)) {
 			//开始颜色变化
-			float pl = 1/appearDuration;
-			apl = apl + pl*Time.deltaTime;
+			float rate = 1/appearDuration;
+			apl = apl + rate*Time.deltaTime;
 			if(apl > 1){
 				apl = 1;
 			}
 			GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, apl);
 		} else if(startDuration > stopTime && (startDuration < stopTime +disappearDuration)){
 			//开始淡出
-			float pl = 1/disappearDuration;
-			apl = apl - pl*Time.deltaTime;
+			float rate = 1/disappearDuration;
+			apl = apl - rate*Time.deltaTime;
 			if(apl < 0){
 				apl = 0;
 			}

@@ -38,8 +38,8 @@ public class LoginLogic : MonoBehaviour
 		StartCoroutine (gotoGameScene ());
 	}
 
-	public void getAppUrl(string userid){
-		Globel.app_url=userid;
+	public void getAppUrl(string url){
+		Globel.app_url=url;
 	}
 
 	/// <summary>
