@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Swipe tutorial for one level: each correct swipe moves one hand a single cell and advances num,
+/// Swipe tutorial for one level: each correct swipe moves one hand a single cell and advances step,
 /// and the arrows jiantou1 to jiantou4 show the current leg.
 /// </summary>
 public class TeachingControlOne : MonoBehaviour {
@@ -17,7 +17,7 @@ public class TeachingControlOne : MonoBehaviour {
 	/// Step counter: 1-2 left Up, 3-6 left Right, 7-8 right Up, 9-12 right Left. Nothing handles
 	/// 13, so input has no effect after the last step.
 	/// </summary>
-	int num = 1;
+	int step = 1;
 	public GameObject handleft;
 	public GameObject handright;
 	public GameObject target;
@@ -91,45 +91,45 @@ public class TeachingControlOne : MonoBehaviour {
 			if (Mathf.Abs (second.x - first.x) > Mathf.Abs (second.y - first.y)) {
 				//to right
 				if (second.x - first.x >= 50) {
-					// Steps are checked in descending order because a match raises num and the
+					// Steps are checked in descending order because a match raises step and the
 					// next if reads it again. In ascending order, one swipe at step 3 would run on
 					// through 4, 5 and 6.
-					if (num == 6) {
+					if (step == 6) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 7;
+                            step = 7;
                             jiantou2.SetActive(false);
                             jiantou3.SetActive(true);
                         }
                     }
-					if (num == 5) {
+					if (step == 5) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 6;
+                            step = 6;
                         }
                     }
-					if (num == 4) {
+					if (step == 4) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 5;
+                            step = 5;
                         }
                     }
-					if (num == 3) {
+					if (step == 3) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 4;
+                            step = 4;
                         }
                     }
 
@@ -138,41 +138,41 @@ public class TeachingControlOne : MonoBehaviour {
 
 					// Also in descending order, for the same cascade reason. Step 12 is the last
 					// move and hides the final arrow.
-					if (num == 12) {
+					if (step == 12) {
                         if (target == handright)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 13;
+                            step = 13;
                             jiantou4.SetActive(false);
                         }
                     }
-					if (num == 11) {
+					if (step == 11) {
                         if (target == handright)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 12;
+                            step = 12;
                         }
                     }
-					if (num == 10) {
+					if (step == 10) {
                         if (target == handright)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 11;
+                            step = 11;
                         }
                     }
-					if (num == 9) {
+					if (step == 9) {
                         if (target == handright)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 10;
+                            step = 10;
                         }
                     }
 
@@ -182,48 +182,48 @@ public class TeachingControlOne : MonoBehaviour {
 
 			//V
 			if (Mathf.Abs (second.x - first.x) < Mathf.Abs (second.y - first.y)) {
-				// Order 2, 1, 8, 7 never lets a raised num meet a later check. A downward swipe is
+				// Order 2, 1, 8, 7 never lets a raised step meet a later check. A downward swipe is
 				// discarded at every step.
 				if (second.y - first.y >= 50) {
-					if (num == 2) {
+					if (step == 2) {
                         if (target == handleft)
                         {
                             target.SendMessage("Up");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 3;
+                            step = 3;
 
                             jiantou1.SetActive(false);
                             jiantou2.SetActive(true);
                         }
                     }
-					if (num == 1) {
+					if (step == 1) {
                         if (target == handleft)
                         {
                             target.SendMessage("Up");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 2;
+                            step = 2;
                         }
                     }
-					if (num == 8) {
+					if (step == 8) {
                         if (target == handright)
                         {
                             target.SendMessage("Up");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 9;
+                            step = 9;
                             jiantou3.SetActive(false);
                             jiantou4.SetActive(true);
                         }
                     }
-					if (num == 7) {
+					if (step == 7) {
                         if (target == handright)
                         {
                             target.SendMessage("Up");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 8;
+                            step = 8;
                         }
                     }
 

@@ -9,7 +9,7 @@ public class TeachingControlTwo : MonoBehaviour {
 	public GameObject home;
 	public bool show;
 	private float color;
-	private float chang;
+	private float alpha;
 	void Start(){
 		// This fade-in runs only when the per-user PlayerPrefs key exists. color keeps home's
 		// authored alpha as the fade target, and alpha then climbs from 0 toward it.
@@ -29,7 +29,7 @@ public class TeachingControlTwo : MonoBehaviour {
 
 	private Vector3 first;
 	private Vector3 second;
-	int num = 1;
+	int step = 1;
 	public GameObject handleft;
 	public GameObject handright;
 	public GameObject target;
@@ -73,12 +73,12 @@ public class TeachingControlTwo : MonoBehaviour {
 			// Alpha goes up 0.006 per frame, so a target of 1 takes about 167 frames. The loop
 			// stops at the first value not below color, and that value is never applied. A target
 			// of 0 ends the loop at once without setting alpha.
-			if (chang < color) {
-				home.GetComponent<tk2dSprite> ().color = new Color (home.GetComponent<tk2dSprite> ().color.r, home.GetComponent<tk2dSprite> ().color.g, home.GetComponent<tk2dSprite> ().color.b, chang);
+			if (alpha < color) {
+				home.GetComponent<tk2dSprite> ().color = new Color (home.GetComponent<tk2dSprite> ().color.r, home.GetComponent<tk2dSprite> ().color.g, home.GetComponent<tk2dSprite> ().color.b, alpha);
 			} else {
 				show = false;
 			}
-			chang += 0.006f;
+			alpha += 0.006f;
 		}
 
 
@@ -104,153 +104,153 @@ public class TeachingControlTwo : MonoBehaviour {
 				//to right
 				if (second.x - first.x >= 50) {
 					// Descending order (13, 12, 4, 3, 2, 1) stops one swipe from passing through
-					// several steps, because each match raises num before the lower checks run.
-					if (num == 13) {
+					// several steps, because each match raises step before the lower checks run.
+					if (step == 13) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 14;
+                            step = 14;
                             jiantou1.SetActive(false);
                             jiantou6.SetActive(true);
                         }
                     }
-					if (num == 12) {
+					if (step == 12) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 13;
+                            step = 13;
                         }
                     }
-					if (num == 4) {
+					if (step == 4) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 5;
+                            step = 5;
                             jiantou1.SetActive(false);
                             jiantou2.SetActive(true);
                         }
                     }
-					if (num == 3) {
+					if (step == 3) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 4;
+                            step = 4;
                         }
                     }
-					if (num == 2) {
+					if (step == 2) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 3;
+                            step = 3;
                         }
                     }
-					if (num == 1) {
+					if (step == 1) {
                         if (target == handleft)
                         {
                             target.SendMessage("Right");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 2;
+                            step = 2;
                         }
                     }
 
 				} else if (first.x - second.x >= 50) {
 					// Descending order again. Steps 9, 8 and 7 need the right hand and the others
 					// need the left, so which hand is bound matters for the same leftward swipe.
-					if (num == 18) {
+					if (step == 18) {
                         if (target == handleft)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 19;
+                            step = 19;
                             jiantou5.SetActive(false);
                         }
                     }
-					if (num == 17) {
+					if (step == 17) {
                         if (target == handleft)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 18;
+                            step = 18;
                         }
                     }
-					if (num == 16) {
+					if (step == 16) {
                         if (target == handleft)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 17;
+                            step = 17;
                         }
                     }
-					if (num == 15) {
+					if (step == 15) {
                         if (target == handleft)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 16;
+                            step = 16;
                         }
                     }
-					if (num == 11) {
+					if (step == 11) {
                         if (target == handleft)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 12;
+                            step = 12;
                             jiantou5.SetActive(false);
                             jiantou1.SetActive(true);
                         }
                     }
-					if (num == 10) {
+					if (step == 10) {
                         if (target == handleft)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 11;
+                            step = 11;
                         }
                     }
-					if (num == 9) {
+					if (step == 9) {
                         if (target == handright)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 10;
+                            step = 10;
                             jiantou4.SetActive(false);
                             jiantou5.SetActive(true);
                         }
                     }
-					if (num == 8) {
+					if (step == 8) {
                         if (target == handright)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 9;
+                            step = 9;
                         }
                     }
-					if (num == 7) {
+					if (step == 7) {
                         if (target == handright)
                         {
                             target.SendMessage("Left");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 8;
+                            step = 8;
                         }
                     }
 
@@ -267,31 +267,31 @@ public class TeachingControlTwo : MonoBehaviour {
 				if (second.y - first.y >= 50) {
 					// Checking 5 before 6 is safe only because step 6 needs the other hand, so the
 					// same swipe cannot also match it.
-					if (num == 5) {
+					if (step == 5) {
                         if (target == handleft)
                         {
                             target.SendMessage("Up");
                             first = Vector3.zero;
                             second = Vector3.zero;
-                            num = 6;
+                            step = 6;
 
                             jiantou2.SetActive(false);
                             jiantou3.SetActive(true);
                         }
                     }
-					if (num == 6) {
+					if (step == 6) {
                         if (target == handright)
                         {
                             target.SendMessage("Up");
                             jiantou3.SetActive(false);
                             jiantou4.SetActive(true);
-                            num = 7;
+                            step = 7;
                         }
 					}
 				} else if (first.y - second.y >= 50) {
 					// Down counts only at step 14. Every downward swipe is cleared below, matched
 					// or not.
-					if (num == 14) {
+					if (step == 14) {
                         if (target == handleft)
                         {
                             target.SendMessage("Down");
@@ -299,7 +299,7 @@ public class TeachingControlTwo : MonoBehaviour {
                             second = Vector3.zero;
                             jiantou6.SetActive(false);
                             jiantou5.SetActive(true);
-                            num = 15;
+                            step = 15;
                         }
                     }
 					first = Vector3.zero;

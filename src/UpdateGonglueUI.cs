@@ -34,12 +34,12 @@ public class UpdateGonglueUI : MonoBehaviour
 						transform.GetChild (2).GetComponent<tk2dSprite> ().spriteId = Globel.total_count;
 				} else if (Globel.total_count <= 99) {
 						// Sprite ids equal digit values, e.g. 47 gives tens 4 and ones 7.
-						int e0 = (int)(Globel.total_count / 10);
-						int e1 = (int)(Globel.total_count % 10);
+						int tens = Globel.total_count / 10;
+						int ones = Globel.total_count % 10;
 						transform.GetChild (0).gameObject.SetActive (true);
-						transform.GetChild (0).GetComponent<tk2dSprite> ().spriteId = e0;
+						transform.GetChild (0).GetComponent<tk2dSprite> ().spriteId = tens;
 						transform.GetChild (1).gameObject.SetActive (true);
-						transform.GetChild (1).GetComponent<tk2dSprite> ().spriteId = e1;
+						transform.GetChild (1).GetComponent<tk2dSprite> ().spriteId = ones;
 						transform.GetChild (2).gameObject.SetActive (false);
 				} else {
 						// Counts above 99 show as 99.
