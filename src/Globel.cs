@@ -298,8 +298,7 @@ public class Globel
     /// </summary>
     public static string getIpAddress()
     {
-        string ipAdrees = "127.0.0.1";
-        return ipAdrees;
+        return "127.0.0.1";
     }
     /// <summary>
     /// Reflects only whether the platform reports a carrier or Wi-Fi route, not whether a
@@ -715,9 +714,9 @@ public class Globel
     /// </summary>
     public static SystemLanguage GetSystemLanguage()
     {
-        SystemLanguage temp = Application.systemLanguage;
+        SystemLanguage systemLanguage = Application.systemLanguage;
         
-        if (Application.platform == RuntimePlatform.IPhonePlayer && temp == SystemLanguage.Chinese)
+        if (Application.platform == RuntimePlatform.IPhonePlayer && systemLanguage == SystemLanguage.Chinese)
         {
             string language = PayScripts.instance.language;
             //type字符串使用Language可获取用户手机语言类型
@@ -732,7 +731,7 @@ public class Globel
             }
         }
         
-        return temp;
+        return systemLanguage;
     }
     /// <summary>
     /// Maps the device language to a table index. The mapping is English 0, French 1, German 2,

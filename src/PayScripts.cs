@@ -70,8 +70,8 @@ public class PayScripts : MonoBehaviour {
 	}
 
 
-	public void notiCurrentLang(string nn){
-		language = nn;
+	public void notiCurrentLang(string lang){
+		language = lang;
 		Globel.initLanguage();
 
 	}
@@ -126,15 +126,15 @@ public class PayScripts : MonoBehaviour {
     {
         Application.LoadLevel("login");
     }
-    private void loginSuc(string sd)
+    private void loginSuc(string userId)
     {
-        Globel.device_id = sd;
+        Globel.device_id = userId;
         Globel.loginLog();
         Application.LoadLevel("anull");
     }
-    public void getAppUrl(string userid)
+    public void getAppUrl(string url)
     {
-        Globel.app_url = userid;
+        Globel.app_url = url;
     }
 	void Start()
 	{
