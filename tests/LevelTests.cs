@@ -1,4 +1,4 @@
-// Jobs 6-10, 12, 17 (level music): levels, walkthrough, tutorials, cutscenes and the ending, played through the host with
+// Levels, walkthrough, tutorials, cutscenes, the ending and level music, played through the host with
 // typed taps. The host's made-up layout: left pad at screen (320,250), right pad at (960,250); a tap
 // 100 px off a pad moves that hand one tile that way.
 using UnityEngine.Advertisements;

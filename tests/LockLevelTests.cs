@@ -1,4 +1,4 @@
-// Job 11: RXMoreJson's level locks and start promo (no caller in src), called in-process as their callers
+// RXMoreJson's level locks and start promo (no caller in src), called in-process as their callers
 // would, on a fresh data folder whose config the game's own MoreGame fetched from the servers' stand-in and parsed.
 using System;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 1-5, 11 (scenes), 14 (session end), 15-17: the boot and the menus, played through the host with typed input.
+// The boot, the menus and the session end, played through the host with typed input.
 using System;
 using System.IO;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Job 18: Globel's saved-data helpers, called as the scripts call them.
+// Globel's saved-data helpers, called as the scripts call them.
 using System;
 using System.Text;
 using UnityEngine;

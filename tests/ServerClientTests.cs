@@ -1,4 +1,4 @@
-// Job 13: PayScripts, the game server's client, in a level: the buy after a purchase success and the
+// PayScripts, the game server's client, in a level: the buy after a purchase success and the
 // native side's callbacks, typed as the Android player delivers them (`send PayScripts ...`).
 using static HostRun;
 
